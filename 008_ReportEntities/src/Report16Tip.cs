@@ -1,0 +1,107 @@
+using System.Collections.Generic;
+
+namespace Report.Entities
+{
+    /// <summary>
+    /// Row with its own totals and nested Report16Vid rows. These totals are not computed from the
+    /// nested list.
+    /// </summary>
+    public class Report16Tip
+    {
+        private int num;
+
+        public int Num
+        {
+            get { return num; }
+            set { num = value; }
+        }
+        private string tip;
+
+        public string Tip
+        {
+            get { return tip; }
+            set { tip = value; }
+        }
+        private int childAll;
+
+        public int ChildAll
+        {
+            get { return childAll; }
+            set { childAll = value; }
+        }
+        /// <summary>
+        /// ChildMen plus ChildFem is not checked against ChildAll.
+        /// </summary>
+        private int childMen;
+
+        public int ChildMen
+        {
+            get { return childMen; }
+            set { childMen = value; }
+        }
+        private int childFem;
+
+        public int ChildFem
+        {
+            get { return childFem; }
+            set { childFem = value; }
+        }
+        /// <summary>
+        /// Age columns default to 0 and are not validated.
+        /// </summary>
+        private int year02;
+
+        public int Year02
+        {
+            get { return year02; }
+            set { year02 = value; }
+        }
+        private int year3;
+
+        public int Year3
+        {
+            get { return year3; }
+            set { year3 = value; }
+        }
+        private int year45;
+
+        public int Year45
+        {
+            get { return year45; }
+            set { year45 = value; }
+        }
+        private int year6;
+
+        public int Year6
+        {
+            get { return year6; }
+            set { year6 = value; }
+        }
+        private int year78;
+
+        public int Year78
+        {
+            get { return year78; }
+            set { year78 = value; }
+        }
+        private int year917;
+
+        public int Year917
+        {
+            get { return year917; }
+            set { year917 = value; }
+        }
+        private int year18;
+
+        public int Year18
+        {
+            get { return year18; }
+            set { year18 = value; }
+        }
+
+        /// <summary>
+        /// Null until assigned, because no list is created by default.
+        /// </summary>
+        public List<Report16Vid> listReport16Vid;
+    }
+}
