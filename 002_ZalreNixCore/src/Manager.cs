@@ -13,6 +13,7 @@ using System.Xml.Serialization;
 using ZalreNix.Dal;
 using ZalreNix.Entities;
 using Report.Entities;
+using cmbItems = ZalreNix.Entities.cmbItems;
 using Application = Microsoft.Office.Interop.Access.Application;
 
 #endregion

@@ -50,13 +50,13 @@ namespace ZalreNix.Core
             }
             finally
             {
-                if (dao != null)
+                if (dao != null && Marshal.IsComObject(dao))
                 {
                     Marshal.ReleaseComObject(dao);
                     dao = null;
                 }
 
-                if (jro != null)
+                if (jro != null && Marshal.IsComObject(jro))
                 {
                     Marshal.ReleaseComObject(jro);
                     jro = null;

@@ -128,6 +128,16 @@ namespace Report.Core
                                                                     obejctParam.setParameters()).ToString());
             return cpt;
         }
+
+        public void Open()
+        {
+            DataGateWay.Instance.OleDbConnect();
+        }
+
+        public void Close()
+        {
+            DataGateWay.Instance.OleDbDisconnect();
+        }
         #endregion methodes
     }
 }

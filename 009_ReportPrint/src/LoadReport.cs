@@ -49,7 +49,7 @@ namespace Report.Print
 
         public void ReleaseExcel(object excel)
         {
-            Marshal.ReleaseComObject(excel);
+            if (Marshal.IsComObject(excel)) Marshal.ReleaseComObject(excel);
             GC.GetTotalMemory(true);
         }
 

@@ -1,0 +1,7 @@
+namespace Report
+{
+    public static class Util
+    {
+        public const string NSoato = "SOATO";
+    }
+}
