@@ -21,6 +21,7 @@ namespace ZalreNix
             ToolStripMenuItem mnuData = new ToolStripMenuItem("Данные");
             mnuData.DropDownItems.Add("Экспорт данных", null, mnuExport_Click);
             mnuMain.Items.Add(mnuData);
+            mnuMain.Items.Add("Поиск", null, mnuSearch_Click);
             stsMain = new StatusStrip();
             lblDb = new ToolStripStatusLabel();
             stsMain.Items.Add(lblDb);
@@ -38,6 +39,11 @@ namespace ZalreNix
             frmExport frm = new frmExport();
             frm.CursorDefault += new EventHandler(CursorDefaultOn);
             frm.ShowDialog();
+        }
+
+        private void mnuSearch_Click(object sender, EventArgs e)
+        {
+            new Search.MainForm().Show();
         }
 
         private void CursorDefaultOn(object sender, EventArgs e)
