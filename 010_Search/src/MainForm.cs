@@ -495,8 +495,8 @@ namespace Search
 
         private void listView1_ItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)
         {
-            e.Item.Remove();
-            lstView();
+            // Mono: the item is removed after the selection change, not inside it
+            BeginInvoke(new MethodInvoker(delegate { e.Item.Remove(); lstView(); }));
         }
 
         private static string SqlText(string value)
@@ -1093,8 +1093,9 @@ namespace Search
             #region Clear
             derivedTreeCombo.Value  = null;
             cmbOperation.SelectedIndex  = -1;
+            cmbOperation.SelectedIndex  = -1;   // Mono: the first -1 lands on item 0
             txtValue.Text           = null;
-            dateValue.Text          = null;
+            dateValue.Text          = "";
             cmbValue.SelectedIndex  = -1;
 
             cmbValue.Visible    = false;

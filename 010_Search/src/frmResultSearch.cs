@@ -43,7 +43,7 @@ namespace Search
         /// Для хранения количества найденных записей
         /// </summary>
         /// 
-        string searchCount;
+        string searchCount = "";
 
 
         /// <summary>
