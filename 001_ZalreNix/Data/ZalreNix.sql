@@ -75,3 +75,5 @@ INSERT INTO search_Diagnoz VALUES (26,'IdTRANSPORT','Средства перед
 INSERT INTO search_Info VALUES (31,'NUM','Номер карточки','tbl_KART',''),(32,'DATE_U','Дата заключения ЦКРОиР','tbl_KART',''),(33,'DATE_ReU','Дата переобследования','tbl_KART',''),
 (34,'DATE_INB','Дата ввода','tbl_KART',''),(35,'DATE_RED','Дата корректировки','tbl_KART',''),(36,'Life','Дальнейшее жизнеустройство','tbl_KART',''),
 (37,'NED','Примечание','tbl_KART',''),(38,'OSH','Ошибка','tbl_KART','');
+CREATE TABLE search_Query (Id INTEGER PRIMARY KEY AUTOINCREMENT, Name TEXT);
+CREATE TABLE search_Query_Items (QueryId INT NOT NULL DEFAULT 0, Item0 TEXT, Item1 TEXT, Item2 TEXT, Item3 TEXT, Item4 TEXT, Item5 TEXT, Item6 TEXT, Item7 TEXT, Item8 TEXT);
