@@ -59,7 +59,7 @@ namespace ZalreNix.Tests
         }
 
         /// <summary>A card with the given fields; the rest are those of a full, valid card.</summary>
-        public void AddCard(int num, string fio, string dateBorn, int obl = 1, int rajon = 201, int nuvz = 1, string sex = "М", int inv = 0)
+        public void AddCard(int num, string fio, string dateBorn, int obl = 1, int rajon = 202, int nuvz = 1, string sex = "М", int inv = 0)
         {
             Exec("INSERT INTO tbl_KART (NUM, FIO, SEX, DATE_BORN, IdOBL_UVZ, IdRAJON_UVZ, NUVZ, IdINV, DATE_INB, DATE_U, DATE_RED) " +
                  "VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, '2020-01-10 00:00:00', '2020-01-10 00:00:00', '2020-02-01 00:00:00')",

@@ -36,5 +36,7 @@ namespace ZalreNix.Entities
         Duplicated = 1,
         Null = 2,
         Data = 3,
+        Double = Duplicated,
+        Fill = Null,
     }
 }
