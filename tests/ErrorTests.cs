@@ -64,9 +64,9 @@ namespace ZalreNix.Tests
             using (TestDb db = new TestDb())
             {
                 db.AddCard(1, "Взрослый", "01.02.1990");
-                db.AddCard(2, "Класс в ЦКРОиР", "01.02.2012");
+                db.AddCard(2, "Класс вне школы", "01.02.2012");
                 db.Exec("UPDATE tbl_KART SET CLASS=3 WHERE NUM=2");
-                db.Exec("INSERT INTO tbl_TUVZ VALUES (2, 2, 8)");
+                db.Exec("INSERT INTO tbl_TUVZ VALUES (2, 17, 1)");
                 db.AddCard(3, "Даты", "01.02.2012");
                 db.Exec("UPDATE tbl_KART SET DATE_INB='1980-01-01 00:00:00', DATE_U='2099-01-01 00:00:00' WHERE NUM=3");
                 db.AddCard(4, "Чистый", "01.02.2012");

@@ -29,6 +29,8 @@ namespace ZalreNix.Tests
             DbPath = Path.Combine(Folder, "ZalreNix", "ZalreNix.mdb");
             Exec(File.ReadAllText(Path.Combine(bin, "Data", "ZalreNix.sql")));
             ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + DbPath;
+            // The gateways keep a connection whose Open failed; a new database needs a new one.
+            typeof(Dal.DataGateWay).GetField("_OleDbConn", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             Core.Manager.Instance.SetConnectionString(ConnectionString);
             Report.ReportConnect.SetConnect(ConnectionString);
         }
