@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using ZalreNix.Entities;
 
@@ -12,6 +13,9 @@ namespace ZalreNix
         private MenuStrip mnuMain;
         private StatusStrip stsMain;
         private ToolStripStatusLabel lblDb;
+        private ToolStripProgressBar prgBar;
+        private OpenFileDialog dlgOpen = new OpenFileDialog();
+        private PrgBar _prgBar;
 
         public frmMain()
         {
@@ -26,6 +30,9 @@ namespace ZalreNix
             mnuError.DropDownItems.Add("Полнота заполнения", null, delegate { new frmError(ErrorMode.Fill).ShowDialog(); });
             mnuError.DropDownItems.Add("Ошибки заполнения", null, delegate { new frmError(ErrorMode.Data).ShowDialog(); });
             mnuData.DropDownItems.Add(mnuError);
+            mnuData.DropDownItems.Add("Импорт из XML", null, mnuImportXml_Click);
+            mnuData.DropDownItems.Add("Импорт из dBase", null, mnuImportDbf_Click);
+            mnuData.DropDownItems.Add("Сжатие базы данных", null, mnuCompact_Click);
             mnuMain.Items.Add(mnuData);
             ToolStripMenuItem mnuReports = new ToolStripMenuItem("Отчёты");
             Func<Form>[] reports = {
@@ -42,6 +49,10 @@ namespace ZalreNix
             stsMain = new StatusStrip();
             lblDb = new ToolStripStatusLabel();
             stsMain.Items.Add(lblDb);
+            prgBar = new ToolStripProgressBar();
+            prgBar.Step = 1;
+            prgBar.Visible = false;
+            stsMain.Items.Add(prgBar);
             Controls.Add(stsMain);
             Controls.Add(mnuMain);
             MainMenuStrip = mnuMain;
@@ -56,6 +67,79 @@ namespace ZalreNix
             frmExport frm = new frmExport();
             frm.CursorDefault += new EventHandler(CursorDefaultOn);
             frm.ShowDialog();
+        }
+
+        private void mnuImportXml_Click(object sender, EventArgs e)
+        {
+            dlgOpen.Filter = "XML (*.xml)|*.xml";
+            if (dlgOpen.ShowDialog() == DialogResult.OK)
+                ImportXml(dlgOpen.FileName);
+        }
+
+        private void ImportXml(string path)
+        {
+            string text = RunWithBar(() => Core.Manager.Instance.InsertXmlKART(path, _prgBar).ToString());
+            MessageBox.Show(text, "Импорт из XML", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        private void mnuImportDbf_Click(object sender, EventArgs e)
+        {
+            dlgOpen.Filter = "dBase III (KART.DBF, UVZNAME.DBF)|KART.DBF;UVZNAME.DBF";
+            if (dlgOpen.ShowDialog() == DialogResult.OK)
+                ImportDbf(dlgOpen.FileName);
+        }
+
+        /// <summary>
+        /// The file's name is the table's: KART.DBF gives the cards, UVZNAME.DBF the institutions.
+        /// </summary>
+        private void ImportDbf(string path)
+        {
+            string table = Path.GetFileNameWithoutExtension(path).ToUpperInvariant();
+            Core.Manager.Instance.ImportDbf(Path.GetFileName(path), Path.GetDirectoryName(path));
+            Core.Manager.Instance.UpdateObl(table);
+            string text = RunWithBar(() => table == "KART" ? Core.Manager.Instance.InsertKART(_prgBar) : Core.Manager.Instance.InsertUVZNAME(_prgBar));
+            MessageBox.Show(text, "Импорт из dBase", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        private void mnuCompact_Click(object sender, EventArgs e)
+        {
+            Cursor = Cursors.WaitCursor;
+            Core.ServiceDB.CompactAccessDB();
+            Cursor = Cursors.Default;
+            MessageBox.Show("Сжатие базы данных выполнено.", "Сжатие базы данных", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        /// <summary>
+        /// Runs job with the status strip's bar following the manager's progress events.
+        /// </summary>
+        private string RunWithBar(Func<string> job)
+        {
+            _prgBar = new PrgBar();
+            prgBar.Value = 0;
+            prgBar.Visible = true;
+            Core.Manager.Instance.ProgressBarMax += ProgressBarMaxOn;
+            Core.Manager.Instance.ProgressBar += ProgressBarOn;
+            try
+            {
+                return job();
+            }
+            finally
+            {
+                Core.Manager.Instance.ProgressBarMax -= ProgressBarMaxOn;
+                Core.Manager.Instance.ProgressBar -= ProgressBarOn;
+                prgBar.Visible = false;
+            }
+        }
+
+        private void ProgressBarMaxOn(object sender, EventArgs e)
+        {
+            prgBar.Maximum = _prgBar.ProgressBarMax;
+        }
+
+        private void ProgressBarOn(object sender, EventArgs e)
+        {
+            Application.DoEvents();
+            prgBar.PerformStep();
         }
 
         private void CursorDefaultOn(object sender, EventArgs e)
