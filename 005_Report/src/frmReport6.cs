@@ -562,7 +562,7 @@ namespace Report
 
                 // The template is found relative to the application folder, so the "template"
                 // folder must sit next to the executable.
-                String resource = AppDomain.CurrentDomain.BaseDirectory + @"template\ТАБЛ_6.xlt";
+                String resource = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"template\ТАБЛ_6.xlt");
 
                 PrintReport6 printReport = new PrintReport6(resource, report6);
                 // The export runs on its own thread, but Join blocks the UI thread until it
