@@ -31,6 +31,7 @@ namespace ZalreNix.Tests
             ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + DbPath;
             // The gateways keep a connection whose Open failed; a new database needs a new one.
             typeof(Dal.DataGateWay).GetField("_OleDbConn", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            typeof(Report.Dal.DataGateWay).GetField("_OleDbConn", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             Core.Manager.Instance.SetConnectionString(ConnectionString);
             Report.ReportConnect.SetConnect(ConnectionString);
         }
