@@ -63,6 +63,28 @@ namespace System.Data.OleDb
             return DateText(value is DateTime ? (DateTime)value : ToDate(value)) ?? value;
         }
 
+        /// <summary>
+        /// The parameters that INSERT ... (columns) VALUES (...) puts into columns not declared as
+        /// dates: Jet stores their text as given.
+        /// </summary>
+        internal static bool[] KeptAsText(SqliteCommand command, int count)
+        {
+            bool[] kept = new bool[count];
+            Match insert = Regex.Match(command.CommandText, @"^\s*INSERT\s+INTO\s+(\w+)\s*\(([^)]*)\)\s*VALUES\s*\(([^)]*)\)\s*$", RegexOptions.IgnoreCase);
+            if (!insert.Success)
+                return kept;
+            string[] values = insert.Groups[3].Value.Split(',');
+            using (SqliteCommand cmd = new SqliteCommand("SELECT " + insert.Groups[2].Value + " FROM " + insert.Groups[1].Value + " LIMIT 0", command.Connection, command.Transaction))
+            using (SqliteDataReader reader = cmd.ExecuteReader())
+                for (int i = 0; i < values.Length && values.Length == reader.FieldCount; i++)
+                {
+                    Match p = Regex.Match(values[i], @"^\s*@p(\d+)\s*$");
+                    if (p.Success && reader.GetDataTypeName(i).IndexOf("DATE", StringComparison.OrdinalIgnoreCase) < 0)
+                        kept[int.Parse(p.Groups[1].Value)] = true;
+                }
+            return kept;
+        }
+
         internal static void RegisterFunctions()
         {
             foreach (Type type in typeof(JetSql).GetNestedTypes(BindingFlags.NonPublic))

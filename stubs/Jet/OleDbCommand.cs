@@ -54,8 +54,9 @@ namespace System.Data.OleDb
             if (Parameters.Count < count)
                 throw new InvalidOperationException("No value given for one or more required parameters.");
             SqliteCommand cmd = new SqliteCommand(sql, connection.Sqlite, Transaction != null ? Transaction.Sqlite : null);
+            bool[] kept = JetSql.KeptAsText(cmd, count);
             for (int i = 0; i < count; i++)
-                cmd.Parameters.Add(new SqliteParameter("@p" + i, JetSql.ToSqlite(Parameters[i].Value)));
+                cmd.Parameters.Add(new SqliteParameter("@p" + i, kept[i] ? Parameters[i].Value ?? DBNull.Value : JetSql.ToSqlite(Parameters[i].Value)));
             return cmd;
         }
     }
