@@ -296,7 +296,7 @@ namespace Search
 
             this.Cursor = Cursors.Default;
 
-            string path = Application.StartupPath + @"\search.xlt";
+            string path = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "search.xlt");
             // Класс для работы с Excel
             ManagerExcel man = new ManagerExcel(path, Parameter, rowCount, colCount, objval);
             man.ExportToExcel();
