@@ -15,7 +15,7 @@ namespace ZalreNix.Tests
         public readonly TestDb Db = new TestDb();
         public readonly MessageBoxes Boxes = new MessageBoxes();
         public readonly frmMain Main = new frmMain();
-        public readonly Search.MainForm Form;
+        public Search.MainForm Form;
 
         public SearchSession()
         {
@@ -30,6 +30,12 @@ namespace ZalreNix.Tests
             Db.Exec("UPDATE tbl_KART SET IdCARE = 2, IdRAJON_UVZ = 202, DATE_ReU = '2021-03-01 00:00:00' WHERE NUM = 1");
             Db.Exec("UPDATE tbl_KART SET DATE_U = NULL WHERE NUM IN (2, 3)");
             Main.Show();
+            Open();
+        }
+
+        /// <summary>Opens Поиск from the main window's menu.</summary>
+        public void Open()
+        {
             Ui.Get<MenuStrip>(Main, "mnuMain").Items.Cast<ToolStripItem>().Single(i => i.Text == "Поиск").PerformClick();
             Application.DoEvents();
             Form = Application.OpenForms.OfType<Search.MainForm>().Single();
@@ -255,6 +261,89 @@ namespace ZalreNix.Tests
                 Assert.Equal(1, raised);
                 Assert.Equal("Иванов Иван", grid.Rows[2].Cells["FIO"].Value);
                 Assert.Equal(1, s.Form.curNum);
+            }
+        }
+
+        [Fact]
+        public void PrintWritesCriteriaHeaderAndRows()
+        {
+            using (SearchSession s = new SearchSession())
+            {
+                s.AddRow("ФИО ребенка", "=", "Иванов");
+                s.AddRow("Общий диагноз", "=", "Нарушения слуха");
+                Search.frmResultSearch result = s.Ok();
+                string text = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "search.txt");
+                File.Delete(text);
+                s.Menu(result, "mnuPrint");
+
+                string[] lines = File.ReadAllLines(text);
+                Assert.Equal("ФИО ребенка = Иванов", lines[0]);
+                Assert.Equal("Общий диагноз = Нарушения слуха", lines[1]);
+                Assert.Equal("по состоянию на " + DateTime.Now.ToShortDateString(), lines[2]);
+                Assert.StartsWith("№\tНомер карточки\tФИО ребенка\tДата рождения\tПол ребенка\t", lines[3]);
+                Assert.EndsWith("\tПримечание\tОшибка", lines[3]);
+                Assert.Equal(new[] { "1\t6\tИванов Артём", "2\t7\tИванов Глеб", "3\t1\tИванов Иван", "4\t5\tИванов Сергей", "5\t2\tИванова Мария" },
+                    lines.Skip(4).Select(l => string.Join("\t", l.Split('\t').Take(3))));
+                Assert.Contains("\tНарушения слуха\tГлухие\t", lines[6]);
+            }
+        }
+
+        [Fact]
+        public void SavedQueryComesBackAndFindsTheSameCards()
+        {
+            using (SearchSession s = new SearchSession())
+            {
+                s.AddRow("ФИО ребенка", "=", "Иванов");
+                s.AddRow("Дата рождения", ">", "01.01.2010");
+                s.AddRow("Тип учреждения", "=", "Специальное учреждение образования");
+                string[][] criteria = s.CriteriaTexts();
+                SearchSession.OnDialog<Search.frmSaveQuery>(d =>
+                {
+                    Ui.Get<TextBox>(d, "txtName").Text = "Ивановы после 2010";
+                    Ui.Get<Button>(d, "btnOK").PerformClick();
+                });
+                s.Menu(s.Form, "mnuSaveQuery");
+                Search.frmResultSearch result = s.Ok();
+                string[] cards = SearchSession.Column(result, "NUM");
+                Assert.Equal(new[] { "7", "1", "4", "5" }, cards);
+                s.Menu(result, "mnuExit");
+                s.Menu(s.Form, "mnuExit");
+
+                s.Open();
+                SearchSession.OnDialog<Search.frmSelectQuery>(d =>
+                {
+                    SearchSession.Pick(Ui.Get<ComboBox>(d, "cmbQuery"), "Ивановы после 2010");
+                    Ui.Get<Button>(d, "btnOK").PerformClick();
+                });
+                s.Menu(s.Form, "mnuSelectQuery");
+                Assert.Equal(criteria, s.CriteriaTexts());
+                Assert.Equal(cards, SearchSession.Column(s.Ok(), "NUM"));
+            }
+        }
+
+        [Fact]
+        public void DeletedQueryIsNoLongerOffered()
+        {
+            using (SearchSession s = new SearchSession())
+            {
+                s.Db.Exec("INSERT INTO search_Query (Name) VALUES ('Первый'), ('Второй')");
+                SearchSession.OnDialog<Search.frmSelectQuery>(d =>
+                {
+                    SearchSession.Pick(Ui.Get<ComboBox>(d, "cmbQuery"), "Первый");
+                    Ui.Get<Button>(d, "btnOK").PerformClick();
+                });
+                s.Menu(s.Form, "mnuDeleteQuery");
+                Assert.Equal(new[] { "Запрос удален." }, s.Boxes.Texts);
+
+                string[] offered = null;
+                SearchSession.OnDialog<Search.frmSelectQuery>(d =>
+                {
+                    ComboBox cmbQuery = Ui.Get<ComboBox>(d, "cmbQuery");
+                    offered = cmbQuery.Items.Cast<object>().Select(i => cmbQuery.GetItemText(i)).ToArray();
+                    Ui.Get<Button>(d, "btnCancel").PerformClick();
+                });
+                s.Menu(s.Form, "mnuSelectQuery");
+                Assert.Equal(new[] { "Второй" }, offered);
             }
         }
     }
