@@ -196,6 +196,21 @@ namespace ZalreNix.Tests
         }
 
         [Fact]
+        public void OldDatabaseWithoutFieldListWarns()
+        {
+            using (SearchSession s = new SearchSession())
+            {
+                s.Menu(s.Form, "mnuExit");
+                s.Db.Exec("DROP TABLE search_Info");
+                s.Open();
+                Assert.Contains("search_Info", s.Boxes.Texts.Single());
+                Assert.Contains("Вы используете старую версию базы данных!", s.Boxes.Texts.Single());
+                Assert.Empty(Ui.Get<DropDownNode>(s.Form, "root4").Nodes);
+                Assert.Equal(15, Ui.Get<DropDownNode>(s.Form, "root1").Nodes.Count);
+            }
+        }
+
+        [Fact]
         public void RemoveRowAndReset()
         {
             using (SearchSession s = new SearchSession())
