@@ -170,6 +170,19 @@ namespace ZalreNix.Tests
         }
 
         [Fact]
+        public void InstitutionKindAfterDiagnosisReadsTheInstitutionRow()
+        {
+            using (SearchSession s = new SearchSession())
+            {
+                s.Db.Exec("UPDATE tbl_TUVZ SET idVid = 8 WHERE NUM IN (2, 3, 4)");
+                s.AddRow("Тип учреждения", "=", "Специальное учреждение образования");
+                s.AddRow("Общий диагноз", "=", "Нарушения слуха");
+                s.AddRow("Вид учреждения", "=", "ЦКРОиР");
+                Assert.Equal(new[] { "2", "3" }, SearchSession.Column(s.Ok(), "NUM"));
+            }
+        }
+
+        [Fact]
         public void EmptyAndNotEmptyDate()
         {
             using (SearchSession s = new SearchSession())

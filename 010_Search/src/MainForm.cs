@@ -662,6 +662,7 @@ namespace Search
 
             int count = 1;
             int indexTU = 1;
+            int indexDIA = 1;
 
             #endregion initialize variables
 
@@ -711,11 +712,11 @@ namespace Search
                         sqlFrom += ", tbl_DIA AS d" + count + " ";
                         sqlWhere += "d" + count + ".NUM=k.NUM AND ";
                         tables = "d" + count + ".";
-                        indexTU = count;
+                        indexDIA = count;
                         break;
 
                     case "tbl_SubDIA":
-                        tables = "d" + indexTU + ".";
+                        tables = "d" + indexDIA + ".";
                         break;
 
                     default:
