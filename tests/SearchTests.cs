@@ -298,7 +298,7 @@ namespace ZalreNix.Tests
             using (SearchSession s = new SearchSession())
             {
                 s.AddRow("ФИО ребенка", "=", "Иванов");
-                s.AddRow("Общий диагноз", "=", "Нарушения слуха");
+                s.AddRow("Тип учреждения", "=", "Специальное учреждение образования");
                 Search.frmResultSearch result = s.Ok();
                 string text = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "search.txt");
                 File.Delete(text);
@@ -306,13 +306,13 @@ namespace ZalreNix.Tests
 
                 string[] lines = File.ReadAllLines(text);
                 Assert.Equal("ФИО ребенка = Иванов", lines[0]);
-                Assert.Equal("Общий диагноз = Нарушения слуха", lines[1]);
+                Assert.Equal("Тип учреждения = Специальное учреждение образования", lines[1]);
                 Assert.Equal("по состоянию на " + DateTime.Now.ToShortDateString(), lines[2]);
                 Assert.StartsWith("№\tНомер карточки\tФИО ребенка\tДата рождения\tПол ребенка\t", lines[3]);
                 Assert.EndsWith("\tПримечание\tОшибка", lines[3]);
-                Assert.Equal(new[] { "1\t6\tИванов Артём", "2\t7\tИванов Глеб", "3\t1\tИванов Иван", "4\t5\tИванов Сергей", "5\t2\tИванова Мария" },
+                Assert.Equal(new[] { "1\t7\tИванов Глеб", "2\t1\tИванов Иван", "3\t4\tИванов Пётр", "4\t5\tИванов Сергей", "5\t2\tИванова Мария" },
                     lines.Skip(4).Select(l => string.Join("\t", l.Split('\t').Take(3))));
-                Assert.Contains("\tНарушения слуха\tГлухие\t", lines[6]);
+                Assert.Contains("\tНарушения зрения\tСлепые\t", lines[6]);
             }
         }
 

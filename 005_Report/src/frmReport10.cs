@@ -88,6 +88,7 @@ namespace Report
         {
             // Index -1 leaves SelectedValue null, which btnPrint_Click treats as the whole region.
             this.cmbRnUvz.SelectedIndex = -1;
+            this.cmbRnUvz.SelectedIndex = -1;   // Mono: the first -1 lands on item 0
         }
 
         /// <summary>

@@ -316,6 +316,7 @@ namespace Report
         {
             // A null SelectedValue makes btnPrint_Click build the whole-region query.
             cmbRnUvz.SelectedIndex = -1;
+            cmbRnUvz.SelectedIndex = -1;   // Mono: the first -1 lands on item 0
         }
 
         /// <summary>

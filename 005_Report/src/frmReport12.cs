@@ -92,6 +92,7 @@ namespace Report
             cmbSex.SelectedIndex = -1;
             // Clearing the district as well switches the report to the per-district mode.
             cmbRnUvz.SelectedIndex = -1;
+            cmbRnUvz.SelectedIndex = -1;   // Mono: the first -1 lands on item 0
         }
 
         private void SetCmb()

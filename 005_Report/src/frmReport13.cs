@@ -67,6 +67,7 @@ namespace Report
             // discards any chosen district.
             cmbSex.SelectedIndex = -1;
             cmbRnUvz.SelectedIndex = -1;
+            cmbRnUvz.SelectedIndex = -1;   // Mono: the first -1 lands on item 0
         }
 
         private void SetCmb()

@@ -79,6 +79,9 @@ namespace Report
             // filter for that combo. The change handlers ignore -1, so clearing never unchecks
             // chkChildAll again.
             cmbSex.SelectedIndex = -1;
+            cmbOblUvz.SelectedIndexChanged -= cmbOblUvz_SelectedIndexChanged;   // Mono: the first -1 lands on item 0, which would untick chkChildAll
+            cmbOblUvz.SelectedIndex = -1;
+            cmbOblUvz.SelectedIndexChanged += cmbOblUvz_SelectedIndexChanged;
             cmbOblUvz.SelectedIndex = -1;
             cmbRnUvz.SelectedIndex = -1;
         }

@@ -81,6 +81,9 @@ namespace Report
             // Setting -1 raises the combo handlers, but they clear chkChildAll only for a real
             // selection, so clearing here does not uncheck the box again.
             cmbSex.SelectedIndex = -1;
+            cmbOblUvz.SelectedIndexChanged -= cmbOblUvz_SelectedIndexChanged;   // Mono: the first -1 lands on item 0, which would untick chkChildAll
+            cmbOblUvz.SelectedIndex = -1;
+            cmbOblUvz.SelectedIndexChanged += cmbOblUvz_SelectedIndexChanged;
             cmbOblUvz.SelectedIndex = -1;
             cmbRnUvz.SelectedIndex = -1;
         }

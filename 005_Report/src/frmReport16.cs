@@ -80,6 +80,7 @@ namespace Report
         {
             cmbSex.SelectedIndex = -1;
             cmbOblUvz.SelectedIndex = -1;
+            cmbOblUvz.SelectedIndex = -1;   // Mono: the first -1 lands on item 0
             cmbRnUvz.SelectedIndex = -1;
         }
 

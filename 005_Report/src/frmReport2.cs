@@ -317,6 +317,7 @@ namespace Report
         {
             cmbSex.SelectedIndex = -1;
             cmbRnUvz.SelectedIndex = -1;
+            cmbRnUvz.SelectedIndex = -1;   // Mono: the first -1 lands on item 0
         }
 
         private void SetCmb()

@@ -360,6 +360,7 @@ namespace Report
             // the box does not bring the district back.
             cmbSex.SelectedIndex = -1;
             cmbRnUvz.SelectedIndex = -1;
+            cmbRnUvz.SelectedIndex = -1;   // Mono: the first -1 lands on item 0
         }
 
         private void SetCmb()

@@ -118,6 +118,7 @@ namespace Report
             // switches the report to one row per district of the region.
             this.cmbSex.SelectedIndex = -1;
             this.cmbRnUvz.SelectedIndex = -1;
+            this.cmbRnUvz.SelectedIndex = -1;   // Mono: the first -1 lands on item 0
         }
 
         private void SetCmb()

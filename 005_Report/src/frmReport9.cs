@@ -77,7 +77,9 @@ namespace Report
         private void ClearCmb()
         {
             cmbCare.SelectedIndex = -1;
+            cmbCare.SelectedIndex = -1;   // Mono: the first -1 lands on item 0
             cmbRnUvz.SelectedIndex = -1;
+            cmbRnUvz.SelectedIndex = -1;   // Mono: the first -1 lands on item 0
         }
 
         private void SetCmb()

@@ -1098,6 +1098,7 @@ namespace Search
             txtValue.Text           = null;
             dateValue.Text          = "";
             cmbValue.SelectedIndex  = -1;
+            cmbValue.SelectedIndex  = -1;   // Mono: the first -1 lands on item 0
 
             cmbValue.Visible    = false;
             dateValue.Visible   = false;
