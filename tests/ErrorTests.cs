@@ -31,7 +31,7 @@ namespace ZalreNix.Tests
             using (TestDb db = new TestDb())
             {
                 db.AddCard(1, "Иванов Иван", "01.02.2012");
-                db.AddCard(2, "Иванов Иван", "01.02.2012");
+                db.AddCard(2, "ИВАНОВ ИВАН", "01.02.2012");
                 db.AddCard(3, "Петров Петр", "01.02.2012");
 
                 Assert.Equal(new[] { 1, 2 }, Listed(db, ErrorMode.Double).Select(k => k.NUM));

@@ -67,6 +67,8 @@ namespace AT.STO.UI.Win
                     ValueChanged(this, e);
             };
             _control.FinishEditing += delegate { _popup.Close(); };
+            // The popup took keyboard focus for its control; closing gives it back to the form.
+            _popup.Closed += delegate { _box.Focus(); };
         }
 
         public TControl DropDownControl

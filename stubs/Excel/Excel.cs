@@ -56,8 +56,9 @@ namespace Microsoft.Office.Interop.Excel
             for (int r = 1; r <= rows; r++)
             {
                 int cols = sheet.Values.Keys.Where(k => k.Row == r).Select(k => k.Col).DefaultIfEmpty(0).Max();
+                // A line break inside a cell stays in its row's line, written as \r and \n.
                 for (int c = 1; c <= cols; c++)
-                    text.Append(c > 1 ? "\t" : "").Append(new Range(sheet, r, c, r, c).Text);
+                    text.Append(c > 1 ? "\t" : "").Append(Convert.ToString(new Range(sheet, r, c, r, c).Text).Replace("\r", "\\r").Replace("\n", "\\n"));
                 text.Append('\n');
             }
             File.WriteAllText(file, text.ToString());

@@ -93,7 +93,9 @@ namespace System.Data.OleDb
 
         private static DateTime? ToDate(object value)
         {
-            string[] forms = { DateForm, "yyyy-MM-dd", CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern };
+            string culture = CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern;
+            // The culture's form with a two-digit year too, read as the culture reads it (31.12.20).
+            string[] forms = { DateForm, "yyyy-MM-dd", culture, culture.Replace("yyyy", "yy") };
             DateTime date;
             if (value is string && DateTime.TryParseExact((string)value, forms, CultureInfo.InvariantCulture, DateTimeStyles.None, out date))
                 return date;
@@ -168,6 +170,19 @@ namespace System.Data.OleDb
             public override object Invoke(object[] args)
             {
                 return args[0] is DBNull ? null : (object)(long)Convert.ToString(args[0], CultureInfo.InvariantCulture).Length;
+            }
+        }
+
+        /// <summary>
+        /// NOCASE, the collation of the schema's text columns: =, IN, GROUP BY, DISTINCT and ORDER BY
+        /// ignore case in every alphabet, as Jet's do (SQLite's own NOCASE folds Latin letters only).
+        /// </summary>
+        [SqliteFunction(Name = "NOCASE", FuncType = FunctionType.Collation)]
+        private class NoCaseCollation : SqliteFunction
+        {
+            public override int Compare(string param1, string param2)
+            {
+                return string.Compare(param1, param2, StringComparison.CurrentCultureIgnoreCase);
             }
         }
 
