@@ -80,6 +80,11 @@ namespace ZalreNix.Tests
                 Assert.Equal("1", Rows(db, "SELECT NUM, MOTHER AS r FROM tbl_MOTHER", 1));
                 Assert.Equal("1.1,3.2", Rows(db, "SELECT NUM, TUVZ || '.' || idVid AS r FROM tbl_TUVZ", 1));
                 Assert.Equal("5.2", Rows(db, "SELECT NUM, DIA || '.' || idSubDIA AS r FROM tbl_DIA", 1));
+
+                card.Dia = new ArrayList();
+                Db.EditKART(card);
+                Assert.Equal("Карточка № 1 отредактирована в банке данных!", Db.EditKART(card));
+                Assert.Null(Rows(db, "SELECT NUM, DIA || '.' || idSubDIA AS r FROM tbl_DIA", 1));
             }
         }
 
@@ -173,6 +178,7 @@ namespace ZalreNix.Tests
                 Assert.False(check.msgError());
                 Assert.False(check.ControlDate("01.02.2020", "01.02.2020", 0));
                 Assert.True(check.ControlDate("02.02.2020", "01.02.2020", 1));
+                Assert.False(check.ControlDate("12.  .", "01.02.2020", 1));
                 Assert.Equal(new[] { "Вы не заполнили следующие поля:\nФИО\nДата рождения", "Дата переобследования не может быть больше даты последней корректировки!" }, boxes.Texts);
             }
             DateTime tenYears = DateTime.Today.AddYears(-10);

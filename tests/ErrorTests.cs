@@ -33,10 +33,12 @@ namespace ZalreNix.Tests
                 db.AddCard(1, "Иванов Иван", "01.02.2012");
                 db.AddCard(2, "ИВАНОВ ИВАН", "01.02.2012");
                 db.AddCard(3, "Петров Петр", "01.02.2012");
+                db.AddCard(4, "Иванов Иван", "02.03.2013");
 
                 Assert.Equal(new[] { 1, 2 }, Listed(db, ErrorMode.Double).Select(k => k.NUM));
                 Assert.Equal(" Дубль;", Marks(db, "OSH_Double", 1));
                 Assert.Equal("", Marks(db, "OSH_Double", 3));
+                Assert.Equal("", Marks(db, "OSH_Double", 4));
             }
         }
 
@@ -70,12 +72,16 @@ namespace ZalreNix.Tests
                 db.AddCard(3, "Даты", "01.02.2012");
                 db.Exec("UPDATE tbl_KART SET DATE_INB='1980-01-01 00:00:00', DATE_U='2099-01-01 00:00:00' WHERE NUM=3");
                 db.AddCard(4, "Чистый", "01.02.2012");
+                db.AddCard(5, "Под опекой в УОСО", "01.02.2012");
+                db.Exec("UPDATE tbl_KART SET IdCARE=3 WHERE NUM=5");
+                db.Exec("INSERT INTO tbl_TUVZ VALUES (5, 3, 2)");
 
-                Assert.Equal(new[] { 1, 3, 2 }, Listed(db, ErrorMode.Data).Select(k => k.NUM));
+                Assert.Equal(new[] { 1, 3, 2, 5 }, Listed(db, ErrorMode.Data).Select(k => k.NUM));
                 Assert.Equal(" 1.0;", Marks(db, "OSH_Data", 1));
                 Assert.Equal(" 2.1;", Marks(db, "OSH_Data", 2));
                 Assert.Equal(" 4.0; 4.1;", Marks(db, "OSH_Data", 3));
                 Assert.Equal("", Marks(db, "OSH_Data", 4));
+                Assert.Equal(" 1.2;", Marks(db, "OSH_Data", 5));
             }
         }
 

@@ -61,6 +61,19 @@ namespace ZalreNix.Tests
         }
 
         [Fact]
+        public void ExportWithoutAFileWarnsAndWritesNothing()
+        {
+            using (TestDb db = new TestDb())
+            using (MessageBoxes boxes = new MessageBoxes())
+            using (frmExport frm = new frmExport())
+            {
+                frm.Show();
+                Ui.Get<Button>(frm, "btnExport").PerformClick();
+                Assert.Equal(new[] { "Вы не выбрали каталог для экспорта." }, boxes.Texts);
+            }
+        }
+
+        [Fact]
         public void ExportWithNoMatchingCardWritesEmptyList()
         {
             using (TestDb db = new TestDb())

@@ -124,12 +124,12 @@ namespace ZalreNix
         /// <returns>возвращает true, если дата 1 больше даты 2</returns>
         public bool ControlDate(string date1, string date2, int num)
         {
-            // The comparison runs only when neither string is one of the blank patterns. Any other
-            // text is passed to Convert.ToDateTime, which throws FormatException if it cannot be
-            // parsed.
+            // The comparison runs only when neither string is one of the blank patterns and both
+            // parse as dates; a partly typed date is not compared.
+            DateTime d1, d2;
             if (((date1 != "  .  .") & (date2 != "  .  .")) & 
                 ((date1 != "  -  -") & (date2 != "  -  -")))
-                if (Convert.ToDateTime(date1) > Convert.ToDateTime(date2))
+                if (DateTime.TryParse(date1, out d1) && DateTime.TryParse(date2, out d2) && d1 > d2)
                 {
                     // num indexes messages, so it must be 0 to 3. Any other value throws
                     // IndexOutOfRangeException.
@@ -145,6 +145,7 @@ namespace ZalreNix
         {
             e.Handled = !(((e.KeyChar >= '\u0410') && (e.KeyChar <= '\u042F')) ||
                 ((e.KeyChar >= '\u0430') && (e.KeyChar <= '\u044F')) ||
+                (e.KeyChar == '\u0401') || (e.KeyChar == '\u0451') ||
                 (char.IsControl(e.KeyChar)) ||
                 (char.IsPunctuation(e.KeyChar))
                 );
@@ -158,6 +159,7 @@ namespace ZalreNix
             // Same rule as ControlFIO, but separators are also allowed, so spaces can be typed.
             e.Handled = !(((e.KeyChar >= '\u0410') && (e.KeyChar <= '\u042F')) ||
                 ((e.KeyChar >= '\u0430') && (e.KeyChar <= '\u044F')) ||
+                (e.KeyChar == '\u0401') || (e.KeyChar == '\u0451') ||
                 (char.IsControl(e.KeyChar)) ||
                 (char.IsSeparator(e.KeyChar)) ||
                 (char.IsPunctuation(e.KeyChar))
@@ -170,6 +172,7 @@ namespace ZalreNix
             // Also allows digits and symbols, so a name can carry numbers and signs such as «№».
             e.Handled = !(((e.KeyChar >= '\u0410') && (e.KeyChar <= '\u042F')) ||
                 ((e.KeyChar >= '\u0430') && (e.KeyChar <= '\u044F')) ||
+                (e.KeyChar == '\u0401') || (e.KeyChar == '\u0451') ||
                 (char.IsControl(e.KeyChar)) ||
                 (char.IsDigit(e.KeyChar)) ||
                 (char.IsSymbol(e.KeyChar)) ||

@@ -58,8 +58,8 @@ namespace ZalreNix
             prgBar.Step = 1;
             Application.DoEvents();
 
-            // Subscribed on every export. They are removed once ExportKART returns, otherwise a
-            // second export would step the bar twice per record.
+            // Subscribed on every export. They are removed once ExportKART returns or throws,
+            // otherwise a second export would step the bar twice per record.
             Core.Manager.Instance.ProgressBarMax += new EventHandler(ProgressBarMaxOn);
             Core.Manager.Instance.ProgressBar += new EventHandler(ProgressBarOn);
         }
@@ -100,6 +100,12 @@ namespace ZalreNix
             int nUvz = cmbNuvz.Text != string.Empty ? int.Parse(cmbNuvz.SelectedValue.ToString()) : 0;
             string dtFrom = txtFrom.Text;
             string dtTo = txtTo.Text;
+
+            if (txtFolder.Text == string.Empty)
+            {
+                MessageBox.Show("Вы не выбрали каталог для экспорта.", "Внимание", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
 
             Application.DoEvents();
             prgBarRun();
@@ -161,10 +167,16 @@ namespace ZalreNix
             // make the statement invalid.
             query.tblUVZNAME += " GROUP BY u.KOBL, u.KRAJON, u.NNP, u.NAME";
 
-            ExportData expData = Core.Manager.Instance.ExportKART(idOblUvz, idRnUvz, nUvz, dtFrom, dtTo, _prgBar, query);
-
-            Core.Manager.Instance.ProgressBarMax -= new EventHandler(ProgressBarMaxOn);
-            Core.Manager.Instance.ProgressBar -= new EventHandler(ProgressBarOn);
+            ExportData expData;
+            try
+            {
+                expData = Core.Manager.Instance.ExportKART(idOblUvz, idRnUvz, nUvz, dtFrom, dtTo, _prgBar, query);
+            }
+            finally
+            {
+                Core.Manager.Instance.ProgressBarMax -= new EventHandler(ProgressBarMaxOn);
+                Core.Manager.Instance.ProgressBar -= new EventHandler(ProgressBarOn);
+            }
             prgBar.Visible = false;
 
             bool create = true;

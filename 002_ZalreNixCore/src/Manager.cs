@@ -7,6 +7,7 @@ using System.Configuration;
 using System.Data;
 using System.Data.OleDb;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
@@ -405,6 +406,7 @@ namespace ZalreNix.Core
                     ProgressBar(new Object(), new EventArgs());
             }
             _exd.listKart = _ListKart;
+            reader.Close();
             if (reader != null) reader = null;
 
             #endregion
@@ -427,6 +429,7 @@ namespace ZalreNix.Core
                     ProgressBar(new Object(), new EventArgs());
             }
             _exd.listFAMILY = _ListFAMILY;
+            reader.Close();
             if (reader != null) reader = null;
 
             #endregion
@@ -447,6 +450,7 @@ namespace ZalreNix.Core
                     ProgressBar(new Object(), new EventArgs());
             }
             _exd.listMOTHER = _ListMOTHER;
+            reader.Close();
             if (reader != null) reader = null;
 
             #endregion
@@ -467,6 +471,7 @@ namespace ZalreNix.Core
                     ProgressBar(new Object(), new EventArgs());
             }
             _exd.listFATHER = _ListFATHER;
+            reader.Close();
             if (reader != null) reader = null;
 
             #endregion
@@ -487,6 +492,7 @@ namespace ZalreNix.Core
                     ProgressBar(new Object(), new EventArgs());
             }
             _exd.listTUVZ = _ListTUVZ;
+            reader.Close();
             if (reader != null) reader = null;
 
             #endregion
@@ -507,6 +513,7 @@ namespace ZalreNix.Core
                     ProgressBar(new Object(), new EventArgs());
             }
             _exd.listDIA = _ListDIA;
+            reader.Close();
             if (reader != null) reader = null;
 
             #endregion
@@ -563,12 +570,21 @@ namespace ZalreNix.Core
 
             Application app = null;
             app = new Microsoft.Office.Interop.Access.ApplicationClass();
-            // The second argument opens the database exclusively. Another open handle to the same
-            // file makes this call fail.
-            app.OpenCurrentDatabase(path, true, "");
-            // Imports the dBase III file fileName from the folder pathName into table tblName.
-            app.DoCmd.TransferDatabase(Microsoft.Office.Interop.Access.AcDataTransferType.acImport, "dBase III", pathName, Microsoft.Office.Interop.Access.AcObjectType.acTable, fileName, tblName);
-            app.CloseCurrentDatabase();
+            try
+            {
+                // The second argument opens the database exclusively. Another open handle to the
+                // same file makes this call fail.
+                app.OpenCurrentDatabase(path, true, "");
+                // Imports the dBase III file fileName from the folder pathName into table tblName.
+                app.DoCmd.TransferDatabase(Microsoft.Office.Interop.Access.AcDataTransferType.acImport, "dBase III", pathName, Microsoft.Office.Interop.Access.AcObjectType.acTable, fileName, tblName);
+                app.CloseCurrentDatabase();
+            }
+            finally
+            {
+                // Quitting closes a database still open after a failed transfer.
+                app.Quit();
+                if (Marshal.IsComObject(app)) Marshal.ReleaseComObject(app);
+            }
         }
 
         public int UpdateObl(String tbl)
@@ -1125,6 +1141,8 @@ namespace ZalreNix.Core
             objParam_tblKart();
             query = @"UPDATE tbl_KART SET NUM = @NUM, FIO = @FIO, DATE_BORN = @DATE_BORN, SEX = @SEX, IdOBL_BORN = @IdOBL_BORN, IdRAJON_BORN = @IdRAJON_BORN, NP_BORN = @NP_BORN, IdLOCALITY = @IdLOCALITY, PHONE_BORN = @PHONE_BORN, FioM = @FioM, FioF = @FioF, IdCARE = @IdCARE, IdFAMILY_TYP = @IdFAMILY_TYP, IdOBL_UVZ = @IdOBL_UVZ, IdRAJON_UVZ = @IdRAJON_UVZ, NUVZ = @NUVZ, CLASS = @CLASS, KURS = @KURS, NP_UVZ = @NP_UVZ, IdLEARN_CKRO = @IdLEARN_CKRO, IdLEARN_UVZ = @IdLEARN_UVZ, IdTRANSPORT = @IdTRANSPORT, IdTEX_SREDSTVA = @IdTEX_SREDSTVA, IdINV = @IdINV, DATE_U = @DATE_U, DATE_ReU = @DATE_ReU, DATE_INB = @DATE_INB, NED = @NED, DATE_RED = @DATE_RED, OSH = @OSH, Life = @Life WHERE (NUM = @NUM)";
             ret = DataGateWay.Instance.OleDbExecuteNonQuery(query, objParams);
+            // The card's own row count decides the message; the linked rows below reuse ret.
+            int retKart = ret;
 
             // The linked tables are replaced, not merged: every row for this card is deleted, then
             // the current lists are inserted again.
@@ -1173,7 +1191,7 @@ namespace ZalreNix.Core
                 ret = DataGateWay.Instance.OleDbExecuteNonQuery(query, objParams);
             }
 
-            result = ret != 1 ? "Не получилось отредактировать карточку № " + _tblKart.NUM : "Карточка № " + _tblKart.NUM + " отредактирована в банке данных!";
+            result = retKart != 1 ? "Не получилось отредактировать карточку № " + _tblKart.NUM : "Карточка № " + _tblKart.NUM + " отредактирована в банке данных!";
             return result;
         }
 

@@ -44,7 +44,7 @@ namespace ZalreNix.Core
                 File.Move(_mdbNameTemp, _mdbName);
                 ret = 1;
             }
-            catch (System.ExecutionEngineException e)
+            catch (Exception e)
             {
                 throw new ApplicationException("Ошибка данных, " + e.Message);
             }

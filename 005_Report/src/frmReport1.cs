@@ -315,6 +315,7 @@ namespace Report
             this.prgBar.Minimum = 1;
             this.prgBar.Value = 1;
             this.prgBar.Step = 1;
+            this.btnPrint.Enabled = false;
             this.prgBar.Visible = true;
             Manager.Instance.prg += new Manager.ProgressBar(this.ProgressBarOn);
             System.Windows.Forms.Application.DoEvents();
@@ -327,6 +328,7 @@ namespace Report
             Manager.Instance.prg -= new Manager.ProgressBar(this.ProgressBarOn);
             this.prgBar.Visible = false;
             System.Windows.Forms.Application.DoEvents();
+            this.btnPrint.Enabled = true;
         }
 
         private void ProgressBarOn()

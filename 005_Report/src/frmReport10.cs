@@ -60,6 +60,7 @@ namespace Report
             this.prgBar.Value = 1;
             this.prgBar.Step = 1;
 
+            this.btnPrint.Enabled = false;
             this.prgBar.Visible = true;
 
             // Manager receives ProgressBarOn; each call to it advances the bar by one step.
@@ -73,6 +74,7 @@ namespace Report
         {
             this.prgBar.Visible = false;
             Application.DoEvents();
+            this.btnPrint.Enabled = true;
         }
 
         private void ProgressBarOn()

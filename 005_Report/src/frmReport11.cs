@@ -292,6 +292,7 @@ namespace Report
             prgBar.Minimum = 1;
             prgBar.Value = 1;
             prgBar.Step = 1;
+            btnPrint.Enabled = false;
             prgBar.Visible = true;
             Manager.Instance.RegPrgBar(new Manager.ProgressBar(ProgressBarOn));
             Application.DoEvents();
@@ -301,6 +302,7 @@ namespace Report
         {
             prgBar.Visible = false;
             Application.DoEvents();
+            btnPrint.Enabled = true;
         }
 
         /// <summary>

@@ -64,6 +64,7 @@ namespace Report
             prgBar.Value = 1;
             prgBar.Step = 1;
 
+            btnPrint.Enabled = false;
             prgBar.Visible = true;
 
             Manager.Instance.RegPrgBar(ProgressBarOn);
@@ -74,6 +75,7 @@ namespace Report
         {
             prgBar.Visible = false;
             Application.DoEvents();
+            btnPrint.Enabled = true;
         }
 
         #region другие методы

@@ -40,6 +40,7 @@ namespace Report
             prgBar.Minimum = 1;
             prgBar.Value = 1;
             prgBar.Step = 1;
+            btnPrint.Enabled = false;
             prgBar.Visible = true;
             // Each time the registered callback is invoked, the bar advances one step.
             Manager.Instance.RegPrgBar(new Core.Manager.ProgressBar(ProgressBarOn));
@@ -50,6 +51,7 @@ namespace Report
         {
             prgBar.Visible = false;
             Application.DoEvents();
+            btnPrint.Enabled = true;
         }
 
         private void ProgressBarOn()

@@ -46,6 +46,7 @@ namespace Report
             prgBar.Minimum = 1;
             prgBar.Value = 1;
             prgBar.Step = 1;
+            btnPrint.Enabled = false;
             prgBar.Visible = true;
             //регистрация и запуск прогрессбара в запросах
             Manager.Instance.RegPrgBar(ProgressBarOn);
@@ -60,6 +61,7 @@ namespace Report
         {
             prgBar.Visible = false;
             Application.DoEvents();
+            btnPrint.Enabled = true;
         }
 
         /// <summary>

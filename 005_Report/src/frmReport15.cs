@@ -62,6 +62,7 @@ namespace Report
             prgBar.Minimum = 1;
             prgBar.Value = 1;
             prgBar.Step = 1;
+            btnPrint.Enabled = false;
             prgBar.Visible = true;
 
             // Manager gets ProgressBarOn as its progress callback. The bar then advances one Step
@@ -74,6 +75,7 @@ namespace Report
         {
             prgBar.Visible = false;
             System.Windows.Forms.Application.DoEvents();
+            btnPrint.Enabled = true;
         }
 
         private void ClearCmb()

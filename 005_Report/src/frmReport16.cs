@@ -56,6 +56,7 @@ namespace Report
             prgBar.Minimum = 1;
             prgBar.Value = 1;
             prgBar.Step = 1;
+            btnPrint.Enabled = false;
             prgBar.Visible = true;
             // The Manager is given ProgressBarOn as a callback. Each call advances the bar one
             // step.
@@ -67,6 +68,7 @@ namespace Report
         {
             prgBar.Visible = false;
             Application.DoEvents();
+            btnPrint.Enabled = true;
         }
 
         private void ProgressBarOn()
@@ -241,8 +243,8 @@ namespace Report
                 #endregion
 
                 #region Передача данных для таблицы
-                // `parameters` carries only @Date, while this query also refers to @num. Of the
-                // three calls, only this one returns the object whose header fields are set below.
+                // `parameters` carries only @Date; GetReport16 adds @num for each type in turn. Of
+                // the three calls, only this one returns the object whose header fields are set below.
                 report16 = ReportManager.Instance.GetReport16(parameters, "SELECT tu.idVid as Num, tu.NAME as Vid, " +
                 " (SELECT Count (k.NUM) FROM tbl_KART AS k, tbl_TUVZ AS tt WHERE " + where + " k.NUM=tt.NUM AND (tt.TUVZ=tu.NUM) AND (tt.idVid=tu.idVid)) AS ChildAll, " +
                 "(SELECT Count (k.NUM) FROM tbl_KART AS k, tbl_TUVZ AS tt WHERE " + where + " k.NUM=tt.NUM AND (tt.TUVZ=tu.NUM) AND (tt.idVid=tu.idVid) AND (k.Sex='М')) AS ChildMen, " +

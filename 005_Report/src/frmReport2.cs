@@ -294,6 +294,7 @@ namespace Report
             prgBar.Minimum = 1;
             prgBar.Value = 1;
             prgBar.Step = 1;
+            btnPrint.Enabled = false;
             prgBar.Visible = true;
             Manager.Instance.RegPrgBar(ProgressBarOn);
             Application.DoEvents();
@@ -303,6 +304,7 @@ namespace Report
         {
             prgBar.Visible = false;
             Application.DoEvents();
+            btnPrint.Enabled = true;
         }
 
         private void ProgressBarOn()

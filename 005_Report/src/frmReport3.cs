@@ -42,6 +42,7 @@ namespace Report
             prgBar.Minimum = 1;
             prgBar.Value = 1;
             prgBar.Step = 1;
+            btnPrint.Enabled = false;
             prgBar.Visible = true;
             // Each call to ProgressBarOn advances the bar by one step.
             Manager.Instance.RegPrgBar(ProgressBarOn);
@@ -57,6 +58,7 @@ namespace Report
             prgBar.Visible = false;
 
             Application.DoEvents();
+            btnPrint.Enabled = true;
         }
 
         /// <summary>

@@ -42,6 +42,7 @@ namespace Report
             prgBar.Minimum = 1;
             prgBar.Value = 1;
             prgBar.Step = 1;
+            btnPrint.Enabled = false;
             prgBar.Visible = true;
 
             // Manager calls ProgressBarOn back while the report is built, and the bar advances one
@@ -54,6 +55,7 @@ namespace Report
         {
             prgBar.Visible = false;
             Application.DoEvents();
+            btnPrint.Enabled = true;
         }
 
         private void ProgressBarOn()

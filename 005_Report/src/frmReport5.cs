@@ -53,6 +53,7 @@ namespace Report
             prgBar.Minimum = 1;
             prgBar.Value = 1;
             prgBar.Step = 1;
+            btnPrint.Enabled = false;
             prgBar.Visible = true;
 
             Manager.Instance.RegPrgBar(ProgressBarOn);
@@ -63,6 +64,7 @@ namespace Report
         {
             prgBar.Visible = false;
             Application.DoEvents();
+            btnPrint.Enabled = true;
         }
 
         private void ProgressBarOn()

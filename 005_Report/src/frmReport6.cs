@@ -333,6 +333,7 @@ namespace Report
             this.prgBar.Minimum = 1;
             this.prgBar.Value = 1;
             this.prgBar.Step = 1;
+            this.btnPrint.Enabled = false;
             this.prgBar.Visible = true;
             Manager.Instance.RegPrgBar(new Manager.ProgressBar(ProgressBarOn));
 
@@ -344,6 +345,7 @@ namespace Report
             this.prgBar.Visible = false;
 
             Application.DoEvents();
+            this.btnPrint.Enabled = true;
         }
 
         private void ProgressBarOn()

@@ -53,6 +53,7 @@ namespace Report
             prgBar.Value = 1;
             prgBar.Step = 1;
 
+            btnPrint.Enabled = false;
             prgBar.Visible = true;
             // ProgressBarOn is handed to Manager as the step callback. DoEvents lets the bar
             // appear before the long query blocks the UI thread.
@@ -64,6 +65,7 @@ namespace Report
         {
             prgBar.Visible = false;
             System.Windows.Forms.Application.DoEvents();
+            btnPrint.Enabled = true;
         }
 
         private void ProgressBarOn()

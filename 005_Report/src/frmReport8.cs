@@ -82,6 +82,7 @@ namespace Report
             this.prgBar.Minimum = 1;
             this.prgBar.Value = 1;
             this.prgBar.Step = 1;
+            this.btnPrint.Enabled = false;
             this.prgBar.Visible = true;
             // Hands ProgressBarOn to Manager as the step callback for the run that follows.
             Manager.Instance.RegPrgBar(new Manager.ProgressBar(ProgressBarOn));
@@ -96,6 +97,7 @@ namespace Report
         {
             this.prgBar.Visible = false;
             Application.DoEvents();
+            this.btnPrint.Enabled = true;
         }
 
         /// <summary>

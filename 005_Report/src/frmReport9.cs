@@ -51,6 +51,7 @@ namespace Report
             prgBar.Value = 1;
             prgBar.Step = 1;
 
+            btnPrint.Enabled = false;
             prgBar.Visible = true;
             
             Manager.Instance.RegPrgBar(ProgressBarOn);
@@ -62,6 +63,7 @@ namespace Report
         {
             prgBar.Visible = false;
             Application.DoEvents();
+            btnPrint.Enabled = true;
         }
 
         private void ProgressBarOn()

@@ -59,16 +59,22 @@ namespace Report.Core
         {
             _items = new ArrayList();
             reader = DataGateWay.Instance.OleDbExecuteReader(query, null);
-            while (reader.Read())
+            try
             {
-                // Only one- or two-column results add items. Rows of any other width are skipped,
-                // so a wrong query returns an empty list without error.
-                if (reader.FieldCount == 1)
-                    _items.Add(new cmbItems(reader[0].ToString()));
-                if (reader.FieldCount == 2)
-                    _items.Add(new cmbItems(reader[0].ToString(), reader[1].ToString()));
+                while (reader.Read())
+                {
+                    // Only one- or two-column results add items. Rows of any other width are
+                    // skipped, so a wrong query returns an empty list without error.
+                    if (reader.FieldCount == 1)
+                        _items.Add(new cmbItems(reader[0].ToString()));
+                    if (reader.FieldCount == 2)
+                        _items.Add(new cmbItems(reader[0].ToString(), reader[1].ToString()));
+                }
             }
-            reader.Close();
+            finally
+            {
+                reader.Close();
+            }
             if (reader != null)
                 reader = null;
             return _items;
@@ -78,14 +84,20 @@ namespace Report.Core
             _items = new ArrayList();
             ObjParam objParam = new ObjParam(parameters);
             reader = DataGateWay.Instance.OleDbExecuteReader(query, objParam.setParameters());
-            while (reader.Read())
+            try
             {
-                if (reader.FieldCount == 1)
-                    _items.Add(new cmbItems(reader[0].ToString()));
-                if (reader.FieldCount == 2)
-                    _items.Add(new cmbItems(reader[0].ToString(), reader[1].ToString()));
+                while (reader.Read())
+                {
+                    if (reader.FieldCount == 1)
+                        _items.Add(new cmbItems(reader[0].ToString()));
+                    if (reader.FieldCount == 2)
+                        _items.Add(new cmbItems(reader[0].ToString(), reader[1].ToString()));
+                }
             }
-            reader.Close();
+            finally
+            {
+                reader.Close();
+            }
             if (reader != null)
                 reader = null;
             return _items;

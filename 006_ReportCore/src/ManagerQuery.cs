@@ -109,8 +109,9 @@ namespace Report.Core
         {
             // The scalar result is turned to text and parsed, so it must read as a whole number
             // within int range. Text such as "12.5" or an empty string makes int.Parse throw
-            // FormatException, and a larger value throws OverflowException.
-            int cpt = int.Parse(DataGateWay.Instance.OleDbExecuteScalar(query, null).ToString());
+            // FormatException, and a larger value throws OverflowException. No row gives 0.
+            object objData = DataGateWay.Instance.OleDbExecuteScalar(query, null);
+            int cpt = objData != null ? int.Parse(objData.ToString()) : 0;
             return cpt;
         }
         /// <summary>
@@ -124,8 +125,8 @@ namespace Report.Core
             ObjParam obejctParam = new ObjParam(parameters);
             // Follows the same parsing rule as the parameterless Select, after the parameter list
             // is wrapped in ObjParam.
-            int cpt = int.Parse(DataGateWay.Instance.OleDbExecuteScalar(query,
-                                                                    obejctParam.setParameters()).ToString());
+            object objData = DataGateWay.Instance.OleDbExecuteScalar(query, obejctParam.setParameters());
+            int cpt = objData != null ? int.Parse(objData.ToString()) : 0;
             return cpt;
         }
 

@@ -45,11 +45,12 @@ namespace Report.Dal
             {
                 if (_instance == null)
                 {
-                    // The null check sits outside the lock and is not repeated inside it, so two
-                    // threads can each create an instance.
+                    // The null check is repeated inside the lock, so only the first of two
+                    // threads creates the instance.
                     lock (typeof(DataGateWay))
                     {
-                        _instance = new DataGateWay();
+                        if (_instance == null)
+                            _instance = new DataGateWay();
                     }
                 }
                 return _instance;
@@ -224,13 +225,18 @@ namespace Report.Dal
         /// <returns>Таблица данных</returns>
         public OleDbDataReader OleDbExecuteReader(string query, params OleDbParameter[] parameters)
         {
+            OleDbConnection conn = null;
             try
             {
                 OleDbConnect();
+                // The reader keeps this connection to itself, so a query run while it is still
+                // being read opens its own instead of closing this one.
+                conn = _OleDbConn;
+                _OleDbConn = null;
 
                 // Создание объекта с типом доступа к данным
 
-                OleDbCommand cmd = new OleDbCommand(query, _OleDbConn);
+                OleDbCommand cmd = new OleDbCommand(query, conn);
                 cmd.CommandType = CommandType.Text;
 
                 if (parameters != null)
@@ -248,6 +254,8 @@ namespace Report.Dal
             }
             catch (Exception ex)
             {
+                if (conn != null)
+                    conn.Close();
                 throw new ApplicationException("Ошибка данных, " + ex.ToString());
             }
         }

@@ -74,6 +74,7 @@ namespace Report.Print
             catch
             {
                 ReleaseExcel(Excel);
+                throw;
             }
             ReleaseExcel(Excel);
         }

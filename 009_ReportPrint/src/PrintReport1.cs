@@ -83,9 +83,8 @@ namespace Report.Print
             }
             catch
             {
-                // Release happens here and again in finally, so any error is swallowed and the
-                // workbook is released twice on failure.
-                ReleaseExcel(Excel);
+                // The finally block releases Excel; the error goes on to the caller.
+                throw;
             }
             finally
             {

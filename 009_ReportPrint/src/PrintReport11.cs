@@ -16,7 +16,7 @@ namespace Report.Print
         }
         private int i;
         /// <summary>
-        /// Exceptions are swallowed; the application is released on both paths.
+        /// An exception goes on to the caller; the application is released on both paths.
         /// </summary>
         public override void SetData() 
         {
@@ -55,6 +55,7 @@ namespace Report.Print
             catch
             {
                 ReleaseExcel(Excel);
+                throw;
             }
             ReleaseExcel(Excel);
         }

@@ -16,8 +16,7 @@ namespace Report.Print
         }
         private int i;
         /// <summary>
-        /// Exceptions are swallowed and the application is released on both paths; the caller gets
-        /// no error on failure.
+        /// An exception goes on to the caller; the application is released on both paths.
         /// </summary>
         public override void SetData() 
         {
@@ -83,6 +82,7 @@ namespace Report.Print
             catch 
             {
                 ReleaseExcel(Excel);
+                throw;
             }
             ReleaseExcel(Excel);
         }
@@ -91,8 +91,9 @@ namespace Report.Print
         /// </summary>
         public virtual void FormatBody()
         {
-            // Thin grid from row 13; row 12 keeps the template's borders.
-            brd = worksheet.Range[worksheet.Cells[13, 1], worksheet.Cells[i, 14]].Borders;
+            // Thin grid from row 13; row 12 keeps the template's borders unless it is the totals
+            // row, so an empty list draws no grid below the totals.
+            brd = worksheet.Range[worksheet.Cells[i > 12 ? 13 : 12, 1], worksheet.Cells[i, 14]].Borders;
             brd.LineStyle = Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous;
             brd.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
             worksheet.Range[worksheet.Cells[12, 14], worksheet.Cells[i, 14]].Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeRight].LineStyle = Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous;

@@ -15,8 +15,8 @@ namespace Report.Print
         }
         private int i;
         /// <summary>
-        /// Any exception is swallowed; the spreadsheet application is released on both paths, so a
-        /// failed fill leaves a partly filled sheet and no error for the caller.
+        /// An exception goes on to the caller; the spreadsheet application is released on both
+        /// paths.
         /// </summary>
         public override void SetData() 
         {
@@ -87,6 +87,7 @@ namespace Report.Print
             catch 
             {
                 ReleaseExcel(Excel);
+                throw;
             }
             ReleaseExcel(Excel);
         }

@@ -129,6 +129,7 @@ namespace Report.Print
             catch
             {
                 ReleaseExcel(Excel);
+                throw;
             }
             ReleaseExcel(Excel);
         }

@@ -126,7 +126,7 @@ namespace Report.Print
             }
             catch
             {
-                ReleaseExcel(Excel);
+                throw;
             }
             finally
             {

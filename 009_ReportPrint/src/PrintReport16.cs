@@ -113,7 +113,7 @@ namespace Report.Print
             }
             catch
             {
-                ReleaseExcel(Excel);
+                throw;
             }
             finally
             {

@@ -67,9 +67,9 @@ namespace Report.Print
             }
             catch
             {
-                // Any failure is swallowed after releasing Excel, and the release after the block
-                // runs as well.
+                // Excel is released once and the error goes on to the caller.
                 ReleaseExcel(Excel);
+                throw;
             }
             ReleaseExcel(Excel);
         }

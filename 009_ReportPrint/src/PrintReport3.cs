@@ -51,6 +51,7 @@ namespace Report.Print
             catch
             {
                 ReleaseExcel(Excel);
+                throw;
             }
             ReleaseExcel(Excel);
         }

@@ -59,6 +59,7 @@ namespace Report.Print
             catch
             {
                 ReleaseExcel(Excel);
+                throw;
             }
             ReleaseExcel(Excel);
         }

@@ -88,9 +88,9 @@ namespace Report.Print
             }
             catch
             {
-                // Excel is released here and again after the block, so it is released twice on
-                // failure and the error itself is dropped.
+                // Excel is released once and the error goes on to the caller.
                 ReleaseExcel(Excel);
+                throw;
             }
             ReleaseExcel(Excel);
         }

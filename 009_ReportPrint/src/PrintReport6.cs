@@ -85,9 +85,9 @@ namespace Report.Print
             }
             catch
             {
-                // An exception stops filling early and is not rethrown. The workbook is released
-                // either way.
+                // Excel is released once and the error goes on to the caller.
                 ReleaseExcel(Excel);
+                throw;
             }
             ReleaseExcel(Excel);
         }

@@ -68,8 +68,9 @@ namespace Report.Print
             }
             catch
             {
-                // An exception stops filling early and is not rethrown.
+                // Excel is released once and the error goes on to the caller.
                 ReleaseExcel(Excel);
+                throw;
             }
             ReleaseExcel(Excel);
         }

@@ -14,7 +14,7 @@ namespace Report.Print
             _report9 = report9;
         }
         /// <summary>
-        /// Exceptions are swallowed; the application is released on both paths.
+        /// An exception goes on to the caller; the application is released on both paths.
         /// </summary>
         public override void SetData()
         {
@@ -46,6 +46,7 @@ namespace Report.Print
             catch
             {
                 ReleaseExcel(Excel);
+                throw;
             }
             ReleaseExcel(Excel);
         }

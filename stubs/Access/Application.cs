@@ -38,6 +38,12 @@ namespace Microsoft.Office.Interop.Access
             _doCmd.Connection.Dispose();
             _doCmd.Connection = null;
         }
+
+        public void Quit()
+        {
+            if (_doCmd.Connection != null)
+                CloseCurrentDatabase();
+        }
     }
 
     public class ApplicationClass : Application
