@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using AT.STO.UI.Win;
 using Xunit;
@@ -179,6 +181,31 @@ namespace ZalreNix.Tests
                 s.AddRow("Общий диагноз", "=", "Нарушения слуха");
                 s.AddRow("Вид учреждения", "=", "ЦКРОиР");
                 Assert.Equal(new[] { "2", "3" }, SearchSession.Column(s.Ok(), "NUM"));
+            }
+        }
+
+        [Fact]
+        public void DoubleClickOnChosenFieldKeepsItsValue()
+        {
+            using (SearchSession s = new SearchSession())
+            {
+                TreeNode node = Ui.Get<DropDownNode>(s.Form, "root2").Nodes.Cast<TreeNode>().Single(n => n.Text == "Тип учреждения");
+                node.Parent.Expand();
+                node.TreeView.SelectedNode = node;
+                SearchSession.Pick(Ui.Get<ComboBox>(s.Form, "cmbOperation"), "=");
+                SearchSession.Pick(Ui.Get<ComboBox>(s.Form, "cmbValue"), "Специальное учреждение образования");
+
+                // Opens the field list with a click on its box and double-clicks the chosen field.
+                BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                typeof(Control).GetMethod("OnClick", flags).Invoke(Ui.Get<Control>(s.Form, "derivedTreeCombo").Controls[0], new object[] { EventArgs.Empty });
+                Application.DoEvents();
+                Rectangle bounds = node.Bounds;
+                Cursor.Position = node.TreeView.PointToScreen(new Point(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2));
+                typeof(Control).GetMethod("OnDoubleClick", flags).Invoke(node.TreeView, new object[] { EventArgs.Empty });
+                Application.DoEvents();
+
+                s.Click("btnPlus");
+                Assert.Equal(new[] { "Тип учреждения", "=", "Специальное учреждение образования" }, s.CriteriaTexts().Single().Skip(1).Take(3));
             }
         }
 

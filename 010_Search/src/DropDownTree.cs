@@ -39,7 +39,7 @@ namespace Search
             if (FinishEditing != null && node != null &&
                 node.Nodes.Count == 0)
             {
-                ValueChanged(this,
+                FinishEditing(this,
                     new DropDownValueChangedEventArgs(node));
             }
         }

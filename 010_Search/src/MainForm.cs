@@ -736,6 +736,11 @@ namespace Search
 
                 else
                 {
+                    if (item.SubItems[2].Text != "пусто" && item.SubItems[2].Text != "не пусто" && !ControlDate(item.SubItems[6].Text))
+                    {
+                        MessageBox.Show("Неверная дата: " + item.SubItems[3].Text, "Внимание", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        return;
+                    }
                     sqlWhere = ControlDate(item.SubItems[6].Text) ?
                         sqlWhere + tables + item.SubItems[4].Text + item.SubItems[5].Text + FormatAccessDate(Convert.ToDateTime(item.SubItems[6].Text)) + " AND " :
                         sqlWhere + "(" + tables + item.SubItems[4].Text + item.SubItems[5].Text + FormatAccessDate(Convert.ToDateTime(null)) + item.SubItems[8].Text + ") AND ";
@@ -894,13 +899,15 @@ namespace Search
 
         private void DataSetField(DataTable tbl)
         {
+            if (derivedTreeCombo.Value == null) return;
             Id = derivedTreeCombo.Value.Id;
-            _sqlItems.FieldText = derivedTreeCombo.Value.Text;
+            _sqlItems.FieldText = null;
 
             foreach (DataRow row in tbl.Rows)
             {
                 if ((int)row[0] == Id)
                 {
+                    _sqlItems.FieldText = derivedTreeCombo.Value.Text;
                     _sqlItems.FieldName = row[1].ToString();
                     _sqlItems.Table = row[3].ToString();
                     _sqlItems.TableSprav = row[4].ToString();
@@ -1171,6 +1178,7 @@ namespace Search
                 Application.DoEvents();
                 frmSaveQuery frmSQformOk = new frmSaveQuery(query);
                 frmSQformOk.ShowDialog();
+                frmSQformOk.Dispose();
 
                 //обнуляем объект
                 if (frmSQformOk != null)
@@ -1191,6 +1199,7 @@ namespace Search
 
             frmSelectQuery frmSQ_SQ = new frmSelectQuery();
             DialogResult dr = frmSQ_SQ.ShowDialog();
+            frmSQ_SQ.Dispose();
             
             if (dr == DialogResult.Cancel)
                 return;
@@ -1242,6 +1251,7 @@ namespace Search
 
             frmSelectQuery frmSQ_SQ = new frmSelectQuery();
             DialogResult dr = frmSQ_SQ.ShowDialog();
+            frmSQ_SQ.Dispose();
 
             if (dr == DialogResult.Cancel)
                 return;

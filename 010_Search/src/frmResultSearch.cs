@@ -136,7 +136,7 @@ namespace Search
             this.Cursor = Cursors.Default;
             WindowState = FormWindowState.Maximized;
             // 167 is about half of the panel's 335-pixel width, which centres it horizontally.
-            pnlBar.Location = new Point(this.Left + this.Width / 2 - 167, this.Top + this.Height / 2 - 71);
+            pnlBar.Location = new Point(this.ClientSize.Width / 2 - 167, this.ClientSize.Height / 2 - 71);
             if (frmShowOff != null)
                 frmShowOff(new object(), new EventArgs());
             grdSearchResult.AutoGenerateColumns = false;
