@@ -2,8 +2,8 @@
 # Builds the program, creates its database and templates under ApplicationData if absent, starts it.
 set -euo pipefail
 cd "$(dirname "$0")"
-dotnet build 001_ZalreNix/ZalreNix.csproj -v q -nologo
-bin=001_ZalreNix/bin/Debug/net48
+dotnet build ZalreNix/ZalreNix.csproj -v q -nologo
+bin=ZalreNix/bin/Debug/net48
 data="${XDG_CONFIG_HOME:-$HOME/.config}/ZalreNix"
 mkdir -p "$data/ReportForm"
 cp -n "$bin"/ReportForm/*.xlt "$data/ReportForm/"
