@@ -31,16 +31,16 @@ namespace Report.Print
                 // Records start at row 3 below the title in row 1; row 2 is left to the template.
                 i = 3;
                 worksheet.Cells[1, 1] = "Контроль данных. " + title;
-                foreach (KartError entities in listKartError)
+                foreach (KartError kartError in listKartError)
                 {
-                    worksheet.Cells[i, 1] = entities.ID;
-                    worksheet.Cells[i, 2] = entities.FIO;
-                    worksheet.Cells[i, 3] = entities.DATE_BORN;
-                    worksheet.Cells[i, 4] = entities.SEX;
-                    worksheet.Cells[i, 5] = entities.OBL_UVZ;
-                    worksheet.Cells[i, 6] = entities.RAJON_UVZ;
-                    worksheet.Cells[i, 7] = entities.NameUVZ;
-                    worksheet.Cells[i, 8] = entities.OSH;
+                    worksheet.Cells[i, 1] = kartError.ID;
+                    worksheet.Cells[i, 2] = kartError.FIO;
+                    worksheet.Cells[i, 3] = kartError.DATE_BORN;
+                    worksheet.Cells[i, 4] = kartError.SEX;
+                    worksheet.Cells[i, 5] = kartError.OBL_UVZ;
+                    worksheet.Cells[i, 6] = kartError.RAJON_UVZ;
+                    worksheet.Cells[i, 7] = kartError.NameUVZ;
+                    worksheet.Cells[i, 8] = kartError.OSH;
                     i++;
                 }
                 // Called before i moves on, so the bordered block ends at the last record row,
