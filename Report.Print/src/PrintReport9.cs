@@ -27,12 +27,12 @@ namespace Report.Print
                 // Overall child count goes to column 1 of the first data row.
                 worksheet.Cells[8, 1] = _report9.ChildAll.ToString();
                 int i = 8;
-                foreach (Report9Parent report9p in _report9.listReport9Parent)
+                foreach (Report9Parent parent in _report9.listReport9Parent)
                 {
-                    foreach (Report9Data report9 in report9p.listReport9Data)
+                    foreach (Report9Data data in parent.listReport9Data)
                     {
                         // Column is 2 + Num, so Num 1 lands in column 3.
-                        worksheet.Cells[i, 2 + report9.Num] = report9.CountStatus;
+                        worksheet.Cells[i, 2 + data.Num] = data.CountStatus;
                     }
                     i++;
                 }
