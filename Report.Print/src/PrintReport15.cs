@@ -70,30 +70,30 @@ namespace Report.Print
                 // Diagnosis groups start at row 11; each group row is bold and followed by its
                 // detail rows.
                 i = 11;
-                foreach (Report15DiagnozTotal tip in _report15.listReport15DiagnozTotal)
+                foreach (Report15DiagnozTotal item in _report15.listReport15DiagnozTotal)
                 {
-                    worksheet.Cells[i, 1] = tip.Num;
-                    worksheet.Cells[i, 2] = tip.Diagnoz;
-                    worksheet.Cells[i, 3] = tip.ChildAll;
-                    worksheet.Cells[i, 4] = tip.ChildMen;
-                    worksheet.Cells[i, 5] = tip.ChildFem;
-                    worksheet.Cells[i, 6] = tip.Year02;
-                    worksheet.Cells[i, 7] = tip.Year3;
-                    worksheet.Cells[i, 8] = tip.Year45;
-                    worksheet.Cells[i, 9] = tip.Year6;
-                    worksheet.Cells[i, 10] = tip.Year78;
-                    worksheet.Cells[i, 11] = tip.Year917;
-                    worksheet.Cells[i, 12] = tip.Year18;
+                    worksheet.Cells[i, 1] = item.Num;
+                    worksheet.Cells[i, 2] = item.Diagnoz;
+                    worksheet.Cells[i, 3] = item.ChildAll;
+                    worksheet.Cells[i, 4] = item.ChildMen;
+                    worksheet.Cells[i, 5] = item.ChildFem;
+                    worksheet.Cells[i, 6] = item.Year02;
+                    worksheet.Cells[i, 7] = item.Year3;
+                    worksheet.Cells[i, 8] = item.Year45;
+                    worksheet.Cells[i, 9] = item.Year6;
+                    worksheet.Cells[i, 10] = item.Year78;
+                    worksheet.Cells[i, 11] = item.Year917;
+                    worksheet.Cells[i, 12] = item.Year18;
 
                     worksheet.get_Range(worksheet.Cells[i, 1], worksheet.Cells[i, 12]).Font.Bold = true;
                     (worksheet.Cells[i, 2] as Microsoft.Office.Interop.Excel.Range).EntireRow.AutoFit();
                     i++;
 
-                    foreach (Report15DiagnozDetail det in tip.listReport15DiagnozDetail)
+                    foreach (Report15DiagnozDetail det in item.listReport15DiagnozDetail)
                     {
                         // The leading apostrophe stores the number as text, so a code like "1.10"
                         // is not turned into the number 1.1.
-                        worksheet.Cells[i, 1] = "'" + tip.Num + "." + det.Num;
+                        worksheet.Cells[i, 1] = "'" + item.Num + "." + det.Num;
                         worksheet.Cells[i, 2] = det.SubDiagnoz;
                         worksheet.Cells[i, 3] = det.ChildAll;
                         worksheet.Cells[i, 4] = det.ChildMen;
