@@ -115,11 +115,11 @@ namespace Report.Print
                 float width = 0;
                 // Sums widths of columns col to 14; for col 2 that is 13 columns, so the scratch
                 // cell is as wide as the merged text area.
-                for (int i = col; i <= 14; i++)
+                for (int c = col; c <= 14; c++)
                 {
                     // The width goes through text and float.Parse, so it depends on the current
                     // culture's decimal separator.
-                    width += float.Parse((worksheet.Cells[row, i] as Microsoft.Office.Interop.Excel.Range).EntireColumn.ColumnWidth.ToString());
+                    width += float.Parse((worksheet.Cells[row, c] as Microsoft.Office.Interop.Excel.Range).EntireColumn.ColumnWidth.ToString());
                 }
                 (worksheet.Cells[row, 15] as Microsoft.Office.Interop.Excel.Range).ColumnWidth = width;
                 (worksheet.Cells[row, 15] as Microsoft.Office.Interop.Excel.Range).WrapText = true;
