@@ -120,14 +120,13 @@ namespace Report.Print
         /// </summary>
         private DiagramItems DiagramItem()
         {
-            DiagramItems di = new DiagramItems()
+            return new DiagramItems()
             {
                 I1 = _i1,
                 J1 = _j1,
                 I2 = _i2,
                 J2 = _j2
             };
-            return di;
         }
 
         /// <summary>
