@@ -41,8 +41,8 @@ namespace Report.Core
         /// <returns>Le nomre de ligne modifiées</returns>
         public int Update(List<paramItems> parameters, string query)
         {
-            ObjParam obejctParam = new ObjParam(parameters);
-            int cpt = DataGateWay.Instance.OleDbExecuteNonQuery(query, obejctParam.setParameters());
+            ObjParam objParam = new ObjParam(parameters);
+            int cpt = DataGateWay.Instance.OleDbExecuteNonQuery(query, objParam.setParameters());
             return cpt;
         }
         /// <summary>
@@ -64,8 +64,8 @@ namespace Report.Core
         /// <returns>Le nomre de ligne supprimées</returns>
         public int Delete(List<paramItems> parameters, string query)
         {
-            ObjParam obejctParam = new ObjParam(parameters);
-            int cpt = DataGateWay.Instance.OleDbExecuteNonQuery(query, obejctParam.setParameters());
+            ObjParam objParam = new ObjParam(parameters);
+            int cpt = DataGateWay.Instance.OleDbExecuteNonQuery(query, objParam.setParameters());
             return cpt;
         }
         /// <summary>
@@ -86,8 +86,8 @@ namespace Report.Core
         /// <returns>Le nomre de ligne insérées</returns>
         public int Insert(List<paramItems> parameters, string query)
         {
-            ObjParam obejctParam = new ObjParam(parameters);
-            int cpt = DataGateWay.Instance.OleDbExecuteNonQuery(query, obejctParam.setParameters());
+            ObjParam objParam = new ObjParam(parameters);
+            int cpt = DataGateWay.Instance.OleDbExecuteNonQuery(query, objParam.setParameters());
             return cpt;
         }
         /// <summary>
@@ -122,10 +122,10 @@ namespace Report.Core
         /// <returns>Le nombre récupéré</returns>
         public int Select(List<paramItems> parameters, string query)
         {
-            ObjParam obejctParam = new ObjParam(parameters);
+            ObjParam objParam = new ObjParam(parameters);
             // Follows the same parsing rule as the parameterless Select, after the parameter list
             // is wrapped in ObjParam.
-            object objData = DataGateWay.Instance.OleDbExecuteScalar(query, obejctParam.setParameters());
+            object objData = DataGateWay.Instance.OleDbExecuteScalar(query, objParam.setParameters());
             int cpt = objData != null ? int.Parse(objData.ToString()) : 0;
             return cpt;
         }
