@@ -42,8 +42,7 @@ namespace Report.Core
         public int Update(List<paramItems> parameters, string query)
         {
             ObjParam objParam = new ObjParam(parameters);
-            int cpt = DataGateWay.Instance.OleDbExecuteNonQuery(query, objParam.setParameters());
-            return cpt;
+            return DataGateWay.Instance.OleDbExecuteNonQuery(query, objParam.setParameters());
         }
         /// <summary>
         /// Lance une requete de mis à jour vers la base de donnée
@@ -53,8 +52,7 @@ namespace Report.Core
         public int Update(string query)
         {
             // No parameter set is passed, so the query text must be complete as it stands.
-            int cpt = DataGateWay.Instance.OleDbExecuteNonQuery(query, null);
-            return cpt;
+            return DataGateWay.Instance.OleDbExecuteNonQuery(query, null);
         }
         /// <summary>
         /// Lance une requete de suppression sur la base de donnée 
@@ -65,8 +63,7 @@ namespace Report.Core
         public int Delete(List<paramItems> parameters, string query)
         {
             ObjParam objParam = new ObjParam(parameters);
-            int cpt = DataGateWay.Instance.OleDbExecuteNonQuery(query, objParam.setParameters());
-            return cpt;
+            return DataGateWay.Instance.OleDbExecuteNonQuery(query, objParam.setParameters());
         }
         /// <summary>
         /// Lance une requete de suppresion sur la base de donnée
@@ -75,8 +72,7 @@ namespace Report.Core
         /// <returns>Le nomre de ligne supprimées</returns>
         public int Delete(string query)
         {
-            int cpt = DataGateWay.Instance.OleDbExecuteNonQuery(query, null);
-            return cpt;
+            return DataGateWay.Instance.OleDbExecuteNonQuery(query, null);
         }
         /// <summary>
         /// Lance une requete d'insertion sur la base de donnée
@@ -87,8 +83,7 @@ namespace Report.Core
         public int Insert(List<paramItems> parameters, string query)
         {
             ObjParam objParam = new ObjParam(parameters);
-            int cpt = DataGateWay.Instance.OleDbExecuteNonQuery(query, objParam.setParameters());
-            return cpt;
+            return DataGateWay.Instance.OleDbExecuteNonQuery(query, objParam.setParameters());
         }
         /// <summary>
         /// Lance une requete d'insertion sur la base de donnée
@@ -97,8 +92,7 @@ namespace Report.Core
         /// <returns>Le nomre de ligne insérées</returns>
         public int Insert(string query)
         {
-            int cpt = DataGateWay.Instance.OleDbExecuteNonQuery(query, null);
-            return cpt;
+            return DataGateWay.Instance.OleDbExecuteNonQuery(query, null);
         }
         /// <summary>
         /// Lance une requete de séléction sur la base de donnée
@@ -111,8 +105,7 @@ namespace Report.Core
             // within int range. Text such as "12.5" or an empty string makes int.Parse throw
             // FormatException, and a larger value throws OverflowException. No row gives 0.
             object objData = DataGateWay.Instance.OleDbExecuteScalar(query, null);
-            int cpt = objData != null ? int.Parse(objData.ToString()) : 0;
-            return cpt;
+            return objData != null ? int.Parse(objData.ToString()) : 0;
         }
         /// <summary>
         /// Lance une requete de séléction sur la base de donnée
@@ -126,8 +119,7 @@ namespace Report.Core
             // Follows the same parsing rule as the parameterless Select, after the parameter list
             // is wrapped in ObjParam.
             object objData = DataGateWay.Instance.OleDbExecuteScalar(query, objParam.setParameters());
-            int cpt = objData != null ? int.Parse(objData.ToString()) : 0;
-            return cpt;
+            return objData != null ? int.Parse(objData.ToString()) : 0;
         }
 
         public void Open()
