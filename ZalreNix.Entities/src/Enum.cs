@@ -33,10 +33,8 @@ namespace ZalreNix.Entities
     /// </summary>
     public enum ErrorMode
     {
-        Duplicated = 1,
-        Null = 2,
+        Double = 1,
+        Fill = 2,
         Data = 3,
-        Double = Duplicated,
-        Fill = Null,
     }
 }
