@@ -373,10 +373,6 @@ namespace Report.Core
             return report10;
         }
 
-        /// <summary>
-        /// ItogoChildCityNotTransporte and ItogoChildVillageNotTransporte take their values from
-        /// the columns spelled without the trailing e.
-        /// </summary>
         public Report11 GetReport11(List<paramItems> parameters, string query)
         {
             int index = 0;
@@ -390,10 +386,10 @@ namespace Report.Core
                 report11.ItogoChildAll += listReport11Data[index].ChildAll;
                 report11.ItogoChildCity += listReport11Data[index].ChildCity;
                 report11.ItogoChildCityTransport += listReport11Data[index].ChildCityTransport;
-                report11.ItogoChildCityNotTransporte += listReport11Data[index].ChildCityNotTransport;
+                report11.ItogoChildCityNotTransport += listReport11Data[index].ChildCityNotTransport;
                 report11.ItogoChildVillage += listReport11Data[index].ChildVillage;
                 report11.ItogoChildVillageTransport += listReport11Data[index].ChildVillageTransport;
-                report11.ItogoChildVillageNotTransporte += listReport11Data[index].ChildVillageNotTransport;
+                report11.ItogoChildVillageNotTransport += listReport11Data[index].ChildVillageNotTransport;
                 if (prgBar != null) prgBar();
                 index++;
             }

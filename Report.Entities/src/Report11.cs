@@ -65,11 +65,7 @@ namespace Report.Entities
 
         // Всего в городах Из них в нетранспортабельном состоянии  
         private int itogoChildCityNotTransport;
-        /// <summary>
-        /// The property name ends in "Transporte" while the backing field does not. Code that binds
-        /// by property name must use ItogoChildCityNotTransporte.
-        /// </summary>
-        public int ItogoChildCityNotTransporte
+        public int ItogoChildCityNotTransport
         {
             get { return itogoChildCityNotTransport; }
             set { itogoChildCityNotTransport = value; }
@@ -93,10 +89,7 @@ namespace Report.Entities
 
         // Всего в сельской местности Из них в нетранспортабельном состоянии  
         private int itogoChildVillageNotTransport;
-        /// <summary>
-        /// As with the city figure, bind by the property name ItogoChildVillageNotTransporte.
-        /// </summary>
-        public int ItogoChildVillageNotTransporte
+        public int ItogoChildVillageNotTransport
         {
             get { return itogoChildVillageNotTransport; }
             set { itogoChildVillageNotTransport = value; }

@@ -44,10 +44,10 @@ namespace Report.Print
                 worksheet.Cells[i, 2] = _report11.ItogoChildAll;
                 worksheet.Cells[i, 3] = _report11.ItogoChildCity;
                 worksheet.Cells[i, 4] = _report11.ItogoChildCityTransport;
-                worksheet.Cells[i, 5] = _report11.ItogoChildCityNotTransporte;
+                worksheet.Cells[i, 5] = _report11.ItogoChildCityNotTransport;
                 worksheet.Cells[i, 6] = _report11.ItogoChildVillage;
                 worksheet.Cells[i, 7] = _report11.ItogoChildVillageTransport;
-                worksheet.Cells[i, 8] = _report11.ItogoChildVillageNotTransporte;
+                worksheet.Cells[i, 8] = _report11.ItogoChildVillageNotTransport;
                 // Only columns 1 to 8, the filled width, are bold.
                 worksheet.Range[worksheet.Cells[i, 1], worksheet.Cells[i, 8]].Font.Bold = true;
                 FormatBody();
