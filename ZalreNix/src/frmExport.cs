@@ -181,9 +181,9 @@ namespace ZalreNix
 
             bool create = true;
             XmlSerializer xml = new XmlSerializer(typeof(ExportData));
-            string folder = txtFolder.Text;
+            string file = txtFolder.Text;
 
-            if (File.Exists(folder))
+            if (File.Exists(file))
             {
                 if (MessageBox.Show("Такой файл уже существует. Заменить?", "Внимание",
                             MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No) { create = false; }
@@ -193,7 +193,7 @@ namespace ZalreNix
             {
                 // CreateText replaces an existing file. The overwrite question above is the only
                 // guard.
-                StreamWriter writer = File.CreateText(folder);
+                StreamWriter writer = File.CreateText(file);
                 try
                 {
                     Application.DoEvents();
@@ -229,7 +229,7 @@ namespace ZalreNix
                     cmbItems cmb = (cmbItems)cmbOblUvz.SelectedItem;
                     // No selected item gives 0, the same "not chosen" value used in
                     // btnExport_Click.
-                    _cmb.IdOblUvz = cmb != null ? int.Parse(cmb.Value.ToString()) : 0;
+                    _cmb.IdOblUvz = cmb != null ? int.Parse(cmb.Value) : 0;
                     _cmb.cmbRnUvz = cmbRnUvz;
                 }
             }
@@ -238,7 +238,7 @@ namespace ZalreNix
         private void cmbRnUvz_SelectedIndexChanged(object sender, EventArgs e)
         {
             cmbItems cmb = (cmbItems)cmbRnUvz.SelectedItem;
-            _cmb.IdRnUvz = cmb != null ? int.Parse(cmb.Value.ToString()) : 0;
+            _cmb.IdRnUvz = cmb != null ? int.Parse(cmb.Value) : 0;
             _cmb.cmbNuvz = cmbNuvz;
         }
 
