@@ -14,11 +14,11 @@ namespace ZalreNix
             DateTime dtBorn;
             if (DateTime.TryParse(txtDateBorn, out dtBorn))
             {
-                int dtAge = (DateTime.Now.Year - dtBorn.Year);
+                int age = (DateTime.Now.Year - dtBorn.Year);
                 // Subtracts a year when this year's birthday hasn't come yet: born 15.06.2010,
                 // today 01.03.2024 gives 14 minus 1 = 13. Unparsable text gives "0".
-                if (dtBorn > DateTime.Now.AddYears(-dtAge)) dtAge--;
-                return dtAge.ToString();
+                if (dtBorn > DateTime.Now.AddYears(-age)) age--;
+                return age.ToString();
             }
             else return "0";
         }
