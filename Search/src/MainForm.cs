@@ -813,7 +813,7 @@ namespace Search
             root1 = new DropDownNode(-1, "Личные данные");
             Tree.Nodes.Add(root1);
 
-            search_Personal = Manager.Instance.tbl("SELECT * FROM search_Personal ORDER BY Id");
+            search_Personal = Manager.Instance.GetTable("SELECT * FROM search_Personal ORDER BY Id");
             
             if (search_Personal.Columns[0].ColumnName != "Error")
             {
@@ -832,7 +832,7 @@ namespace Search
             root2 = new DropDownNode(-2, "Обучение");
             Tree.Nodes.Add(root2);
 
-            search_Education = Manager.Instance.tbl("SELECT * FROM search_Education ORDER BY Id");
+            search_Education = Manager.Instance.GetTable("SELECT * FROM search_Education ORDER BY Id");
 
             if (search_Education.Columns[0].ColumnName != "Error")
             {
@@ -850,7 +850,7 @@ namespace Search
             root3 = new DropDownNode(-3, "Медицинские сведения");
             Tree.Nodes.Add(root3);
 
-            search_Diagnoz = Manager.Instance.tbl("SELECT * FROM search_Diagnoz ORDER BY Id");
+            search_Diagnoz = Manager.Instance.GetTable("SELECT * FROM search_Diagnoz ORDER BY Id");
 
             if (search_Diagnoz.Columns[0].ColumnName != "Error")
             {
@@ -868,7 +868,7 @@ namespace Search
             root4 = new DropDownNode(-4, "Общая информация");
             Tree.Nodes.Add(root4);
 
-            search_Info = Manager.Instance.tbl("SELECT * FROM search_Info ORDER BY Id");
+            search_Info = Manager.Instance.GetTable("SELECT * FROM search_Info ORDER BY Id");
 
             if (search_Info.Columns[0].ColumnName != "Error")
             {

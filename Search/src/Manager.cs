@@ -36,7 +36,7 @@ namespace Search.BusinessLayer
         /// <summary>
         /// Таблица по запросу; при ошибке - таблица с колонкой "Error" и текстом ошибки
         /// </summary>
-        public DataTable tbl(string sql)
+        public DataTable GetTable(string sql)
         {
             try
             {
