@@ -36,7 +36,7 @@ namespace Search
         private frmResultSearch _frmResultSearch = null;
         private PrgBar _prgBar;
 
-        private CmbManager _cmbValue;
+        private CmbManager _cmbManager;
         private sqlItems _sqlItems;
         private sqlQuery _sqlQuery;
 
@@ -186,10 +186,10 @@ namespace Search
         {
             base.OnLoad(e);
             
-            _cmbValue = new CmbManager();
+            _cmbManager = new CmbManager();
             _sqlItems = new sqlItems();
 
-            _cmbValue.cmbOperation = cmbOperation;
+            _cmbManager.cmbOperation = cmbOperation;
             prgBar.Visible = false;
 
         }
@@ -463,21 +463,21 @@ namespace Search
             {
                 // Get the string value from the item at the passed index.
                 ComboBox cbo = (ComboBox)sender;
-                string sColorString = cbo.GetItemText(cbo.Items[e.Index]);
+                string itemText = cbo.GetItemText(cbo.Items[e.Index]);
 
                 e.DrawBackground();
 
                 using (SolidBrush sb = new SolidBrush(e.ForeColor))
                 {
-                    e.Graphics.DrawString(sColorString, e.Font, sb, e.Bounds);
+                    e.Graphics.DrawString(itemText, e.Font, sb, e.Bounds);
 
                 }
 
                 if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
                 {
-                    if (sColorString.Length > 45)
+                    if (itemText.Length > 45)
                     {
-                        toolTip1.Show(sColorString, sender as ComboBox, e.Bounds.Left, e.Bounds.Location.Y + 45);
+                        toolTip1.Show(itemText, sender as ComboBox, e.Bounds.Left, e.Bounds.Location.Y + 45);
                     }
                     else
                     {
@@ -496,7 +496,7 @@ namespace Search
         private void listView1_ItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)
         {
             // Mono: the item is removed after the selection change, not inside it
-            BeginInvoke(new MethodInvoker(delegate { e.Item.Remove(); lstView(); }));
+            BeginInvoke(new MethodInvoker(delegate { e.Item.Remove(); ResizeListView(); }));
         }
 
         private static string SqlText(string value)
@@ -516,11 +516,11 @@ namespace Search
         {
             #region Something to do
 
-            if (_sqlItems.FieldName == "IdOBL_BORN")    _cmbValue.IdOblProzh        = _sqlItems.ValueId;
-            if (_sqlItems.FieldName == "IdOBL_UVZ")     _cmbValue.IdUzObl           = _sqlItems.ValueId;
-            if (_sqlItems.FieldName == "IdRAJON_UVZ")   _cmbValue.IdUzRn            = _sqlItems.ValueId;
-            if (_sqlItems.FieldName == "TUVZ")          _cmbValue.IdUzTip           = _sqlItems.ValueId;
-            if (_sqlItems.FieldName == "DIA")           _cmbValue.IdDiagnoz         = _sqlItems.ValueId;
+            if (_sqlItems.FieldName == "IdOBL_BORN")    _cmbManager.IdOblProzh      = _sqlItems.ValueId;
+            if (_sqlItems.FieldName == "IdOBL_UVZ")     _cmbManager.IdUzObl         = _sqlItems.ValueId;
+            if (_sqlItems.FieldName == "IdRAJON_UVZ")   _cmbManager.IdUzRn          = _sqlItems.ValueId;
+            if (_sqlItems.FieldName == "TUVZ")          _cmbManager.IdUzTip         = _sqlItems.ValueId;
+            if (_sqlItems.FieldName == "DIA")           _cmbManager.IdDiagnoz       = _sqlItems.ValueId;
 
             #endregion Something to do
 
@@ -623,7 +623,7 @@ namespace Search
 
                 listView1.Items.Add(listViewItem);
 
-                lstView();
+                ResizeListView();
                 ClearItems();
             }
         }
@@ -756,10 +756,10 @@ namespace Search
             if (listView1.Items.Count != 0)
             {
                 string sqlCountRecords = "Select Count(k.NUM) " + sqlFrom + sqlWhere + "(1=1)";
-                int count1 = Manager.Instance.CountRecords(sqlCountRecords);
+                int recordCount = Manager.Instance.CountRecords(sqlCountRecords);
 
-                if (count1 > 1000)
-                    if (MessageBox.Show("Найдено записей: " + count1 + "\n " +
+                if (recordCount > 1000)
+                    if (MessageBox.Show("Найдено записей: " + recordCount + "\n " +
                         "Для формирования списка найденных записей уйдет много времени, попробуйте задать другой запрос. \n " +
                         "Хотите продолжить?", "Внимание", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No) return;
 
@@ -789,7 +789,7 @@ namespace Search
         private void btnCancel_Click(object sender, EventArgs e)
         {
             listView1.Items.Clear();
-            lstView();
+            ResizeListView();
         }
         
         private void mnuTools_Click(object sender, EventArgs e)
@@ -920,106 +920,106 @@ namespace Search
                 switch (_sqlItems.TableSprav)
                 {
                     case "SOATO":
-                        if (_sqlItems.FieldName == "IdOBL_BORN") _cmbValue.cmbOblProzh = cmbValue;
+                        if (_sqlItems.FieldName == "IdOBL_BORN") _cmbManager.cmbOblProzh = cmbValue;
                         if (_sqlItems.FieldName == "IdRAJON_BORN")
                         {
-                            if (_cmbValue.IdOblProzh == null) derivedTreeCombo.Value = null;
-                            _cmbValue.cmbRnProzh = cmbValue;
+                            if (_cmbManager.IdOblProzh == null) derivedTreeCombo.Value = null;
+                            _cmbManager.cmbRnProzh = cmbValue;
                         }
-                        if (_sqlItems.FieldName == "IdOBL_UVZ") _cmbValue.cmbUzObl = cmbValue;
+                        if (_sqlItems.FieldName == "IdOBL_UVZ") _cmbManager.cmbUzObl = cmbValue;
                         if (_sqlItems.FieldName == "IdRAJON_UVZ")
                         {
-                            if (_cmbValue.IdUzObl == null) derivedTreeCombo.Value = null;
-                            _cmbValue.cmbUzRn = cmbValue;
+                            if (_cmbManager.IdUzObl == null) derivedTreeCombo.Value = null;
+                            _cmbManager.cmbUzRn = cmbValue;
                         }
                         
                         break;
                     case "SEX":
-                        _cmbValue.cmbSex = cmbValue;
+                        _cmbManager.cmbSex = cmbValue;
                         
                         break;
                     case "LOCALITY":
-                        _cmbValue.cmbLocality = cmbValue;
+                        _cmbManager.cmbLocality = cmbValue;
                         
                         break;
                     case "CARE":
-                        _cmbValue.cmbCare = cmbValue;
+                        _cmbManager.cmbCare = cmbValue;
                         
                         break;
                     case "FAMILY_TYP":
-                        _cmbValue.cmbFamily_typ = cmbValue;
+                        _cmbManager.cmbFamily_typ = cmbValue;
                         
                         break;
                     case "FAMILY":
-                        _cmbValue.cmbFamily = cmbValue;
+                        _cmbManager.cmbFamily = cmbValue;
                         
                         break;
                     case "PARENTS":
-                        if (_sqlItems.FieldName == "MOTHER") _cmbValue.cmbMother = cmbValue;
-                        if (_sqlItems.FieldName == "FATHER") _cmbValue.cmbFather = cmbValue;
+                        if (_sqlItems.FieldName == "MOTHER") _cmbManager.cmbMother = cmbValue;
+                        if (_sqlItems.FieldName == "FATHER") _cmbManager.cmbFather = cmbValue;
                         
                         break;
                     case "tbl_UVZNAME":
-                        if (_cmbValue.IdUzObl == null || _cmbValue.IdUzRn == null) derivedTreeCombo.Value = null;
-                        _cmbValue.cmbUzName = cmbValue;
+                        if (_cmbManager.IdUzObl == null || _cmbManager.IdUzRn == null) derivedTreeCombo.Value = null;
+                        _cmbManager.cmbUzName = cmbValue;
                         
                         break;
                     case "TIPUVZ":
-                        if (_sqlItems.FieldName == "TUVZ") _cmbValue.cmbUzTip = cmbValue;
+                        if (_sqlItems.FieldName == "TUVZ") _cmbManager.cmbUzTip = cmbValue;
                         if (_sqlItems.FieldName == "idVid")
                         {
-                            if (_cmbValue.IdUzTip == null) derivedTreeCombo.Value = null;
-                            _cmbValue.cmbUzVid = cmbValue;
+                            if (_cmbManager.IdUzTip == null) derivedTreeCombo.Value = null;
+                            _cmbManager.cmbUzVid = cmbValue;
                         }
                         
                         break;
                     case "LSTCKRO":
-                        _cmbValue.cmbLSTCKRO = cmbValue;
+                        _cmbManager.cmbLSTCKRO = cmbValue;
                         
                         break;
                     case "LSTUVZ":
-                        _cmbValue.cmbLSTUVZ = cmbValue;
+                        _cmbManager.cmbLSTUVZ = cmbValue;
                         
                         break;
                     case "INVALIDN":
-                        _cmbValue.cmbInvalid = cmbValue;
+                        _cmbManager.cmbInvalid = cmbValue;
                         
                         break;
                     case "TRANSPORT":
-                        _cmbValue.cmbTransport = cmbValue;
+                        _cmbManager.cmbTransport = cmbValue;
                         
                         break;
                     case "TEX_SREDSTVA":
-                        _cmbValue.cmbTex_sredstva = cmbValue;
+                        _cmbManager.cmbTex_sredstva = cmbValue;
                         
                         break;
                     case "DIAGNOZ":
-                        if (_sqlItems.FieldName == "DIA") _cmbValue.cmbDiagnoz = cmbValue;
+                        if (_sqlItems.FieldName == "DIA") _cmbManager.cmbDiagnoz = cmbValue;
                         if (_sqlItems.FieldName == "idSubDIA")
                         {
-                            if (_cmbValue.IdDiagnoz == null) derivedTreeCombo.Value = null;
-                            _cmbValue.cmbSubDiagnoz = cmbValue;
+                            if (_cmbManager.IdDiagnoz == null) derivedTreeCombo.Value = null;
+                            _cmbManager.cmbSubDiagnoz = cmbValue;
                         }
                         
                         break;
                     case "S_Profil":
-                        _cmbValue.cmbProfil = cmbValue;
+                        _cmbManager.cmbProfil = cmbValue;
                         
                         break;
                     case "S_Nagrada":
-                        _cmbValue.cmbNagrada = cmbValue;
+                        _cmbManager.cmbNagrada = cmbValue;
                         
                         break;
                     case "S_Zaslugi":
-                        _cmbValue.cmbZaslugi = cmbValue;
+                        _cmbManager.cmbZaslugi = cmbValue;
                         
                         break;
                     case "S_Priz":
-                        _cmbValue.cmbPriz = cmbValue;
+                        _cmbManager.cmbPriz = cmbValue;
                         
                         break;
                     case "S_OKOGU":
-                        _cmbValue.cmbOtrasl = cmbValue;
+                        _cmbManager.cmbOtrasl = cmbValue;
                         
                         break;
                     
@@ -1081,7 +1081,7 @@ namespace Search
             return dtValue;
         }
 
-        private void lstView()
+        private void ResizeListView()
         {
             if (listView1.Items.Count < 9)
             {
@@ -1176,13 +1176,13 @@ namespace Search
             if (listView1.Items.Count != 0)
             {
                 Application.DoEvents();
-                frmSaveQuery frmSQformOk = new frmSaveQuery(query);
-                frmSQformOk.ShowDialog();
-                frmSQformOk.Dispose();
+                frmSaveQuery frmSQ = new frmSaveQuery(query);
+                frmSQ.ShowDialog();
+                frmSQ.Dispose();
 
                 //обнуляем объект
-                if (frmSQformOk != null)
-                    frmSQformOk = null;
+                if (frmSQ != null)
+                    frmSQ = null;
             }
             else
             {
@@ -1193,20 +1193,20 @@ namespace Search
         private void mnuSelectQuery_Click(object sender, EventArgs e)
         {
             listView1.Items.Clear();
-            lstView();
+            ResizeListView();
 
             string sqlquery = "select * from search_Query_Items where QueryId = ";
 
-            frmSelectQuery frmSQ_SQ = new frmSelectQuery();
-            DialogResult dr = frmSQ_SQ.ShowDialog();
-            frmSQ_SQ.Dispose();
+            frmSelectQuery frmSQ = new frmSelectQuery();
+            DialogResult dr = frmSQ.ShowDialog();
+            frmSQ.Dispose();
             
             if (dr == DialogResult.Cancel)
                 return;
                 
-            if (frmSQ_SQ.cmbItems != null)
+            if (frmSQ.cmbItems != null)
             {
-                sqlquery = sqlquery + frmSQ_SQ.cmbItems.Value;
+                sqlquery = sqlquery + frmSQ.cmbItems.Value;
                 string[] item = new string[9];
                 List<ViewItem> list = Manager.Instance.GetQuery(sqlquery);
                 foreach (ViewItem vitem in list)
@@ -1228,7 +1228,7 @@ namespace Search
                     listView1.Items.Add(listViewItem);
                 }
 
-                lstView();
+                ResizeListView();
 
                 Application.DoEvents(); 
             }
@@ -1239,8 +1239,8 @@ namespace Search
             
 
             //обнуляем объект
-            if (frmSQ_SQ != null)
-                frmSQ_SQ = null;
+            if (frmSQ != null)
+                frmSQ = null;
             
             Application.DoEvents();
         }
@@ -1249,22 +1249,22 @@ namespace Search
         {
             string sqlquery = "delete from search_Query where Id = ";
 
-            frmSelectQuery frmSQ_SQ = new frmSelectQuery();
-            DialogResult dr = frmSQ_SQ.ShowDialog();
-            frmSQ_SQ.Dispose();
+            frmSelectQuery frmSQ = new frmSelectQuery();
+            DialogResult dr = frmSQ.ShowDialog();
+            frmSQ.Dispose();
 
             if (dr == DialogResult.Cancel)
                 return;
 
-            if (frmSQ_SQ.cmbItems != null)
+            if (frmSQ.cmbItems != null)
             {
-                sqlquery = sqlquery + frmSQ_SQ.cmbItems.Value;
-                int qu = Manager.Instance.DeleteQuery(sqlquery);
-                if (qu > 0)
+                sqlquery = sqlquery + frmSQ.cmbItems.Value;
+                int deleted = Manager.Instance.DeleteQuery(sqlquery);
+                if (deleted > 0)
                 {
                     MessageBox.Show("Запрос удален.", "Внимание", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     listView1.Items.Clear();
-                    lstView();
+                    ResizeListView();
                     Application.DoEvents();
                 }
             }
@@ -1275,8 +1275,8 @@ namespace Search
 
 
             //обнуляем объект
-            if (frmSQ_SQ != null)
-                frmSQ_SQ = null;
+            if (frmSQ != null)
+                frmSQ = null;
 
             Application.DoEvents();
         }
