@@ -414,8 +414,8 @@ namespace Search
         private void cmbOperation_SelectedIndexChanged(object sender, EventArgs e)
         {
             cmbItems item = cmbOperation.SelectedItem as cmbItems;
-            _sqlItems.OperationId = item != null ? item.Value.ToString() : string.Empty;
-            _sqlItems.OperationText = item != null ? item.Name.ToString() : string.Empty;
+            _sqlItems.OperationId = item != null ? item.Value : string.Empty;
+            _sqlItems.OperationText = item != null ? item.Name : string.Empty;
 
             if (_sqlItems.OperationId == "6" || _sqlItems.OperationId == "7")
             {
@@ -446,8 +446,8 @@ namespace Search
         private void cmbValue_SelectedIndexChanged(object sender, EventArgs e)
         {
             cmbItems item = cmbValue.SelectedItem as cmbItems;
-            _sqlItems.ValueId = item != null ? item.Value.ToString() : string.Empty;
-            _sqlItems.ValueText = item != null ? item.Name.ToString() : string.Empty;
+            _sqlItems.ValueId = item != null ? item.Value : string.Empty;
+            _sqlItems.ValueText = item != null ? item.Name : string.Empty;
         }
 
         private void cmbValue_DropDownClosed(object sender, EventArgs e)

@@ -129,8 +129,7 @@ namespace Search
             this.Cursor = Cursors.WaitCursor;
             Cursor.Position = new Point(this.Left + this.Width / 2, this.Top + this.Height / 2);
             lds = Manager.Instance.SearchResult(_search.SqlQuery, _prgBar);
-            CustomBindingList<DataSearch> _DataSourse = new CustomBindingList<DataSearch>(lds);
-            grdSearchResult.DataSource = _DataSourse;
+            grdSearchResult.DataSource = new CustomBindingList<DataSearch>(lds);
             searchCount = lds.Count.ToString();
             lblCount.Text += searchCount + " ";
             this.Cursor = Cursors.Default;
@@ -248,14 +247,14 @@ namespace Search
         /// 
         private void ExportToExcel(int rowCount, int colCount)
         {
-            int Parameter = _search.Parameter.Count;
+            int paramCount = _search.Parameter.Count;
             // The sheet grid stacks the search conditions, a date line, a header row and then the
             // data. Column 0 holds the condition text or the row number. Example: 3 conditions, 10
             // rows, 4 columns give a 15 x 5 array, with headers in row 4 and data in rows 5 to 14.
-            object[,] objval = new object[rowCount + Parameter + 2, colCount + 1];
+            object[,] objval = new object[rowCount + paramCount + 2, colCount + 1];
 
             int i;
-            if (Parameter != 0)
+            if (paramCount != 0)
             {
                 i = 0;
                 foreach (sqlItems sq in _search.Parameter)
@@ -269,16 +268,15 @@ namespace Search
 
             // This row always sits right after the conditions, so with no conditions it is row 0.
             // The date uses the current culture's short format.
-            objval[Parameter, 0] = "по состоянию на " + DateTime.Now.ToShortDateString();
+            objval[paramCount, 0] = "по состоянию на " + DateTime.Now.ToShortDateString();
 
-            objval[Parameter + 1, 0] = "№";
+            objval[paramCount + 1, 0] = "№";
             for (int colItem = 1; colItem < colCount + 1; colItem++)
-                objval[Parameter + 1, colItem] = _ColumnHeaderText[colItem - 1];
+                objval[paramCount + 1, colItem] = _ColumnHeaderText[colItem - 1];
 
             int cnt = 0;
-            int cnt3 = 0;
-            i = Parameter + 2;
-            for (; i < rowCount + Parameter + 2; i++)
+            i = paramCount + 2;
+            for (; i < rowCount + paramCount + 2; i++)
             {
                 cnt++;
                 for (int colItem = 1; colItem < colCount + 1; colItem++)
@@ -290,15 +288,14 @@ namespace Search
                     int index = grdSearchResult.Columns[name].Index;
                     objval[i, colItem] = grdSearchResult.Rows[cnt - 1].Cells[index].Value;
                 }
-                cnt3++;
-                objval[i, 0] = cnt3;
+                objval[i, 0] = cnt;
             }
 
             this.Cursor = Cursors.Default;
 
             string path = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "search.xlt");
             // Класс для работы с Excel
-            ManagerExcel man = new ManagerExcel(path, Parameter, rowCount, colCount, objval);
+            ManagerExcel man = new ManagerExcel(path, paramCount, rowCount, colCount, objval);
             man.ExportToExcel();
         }
 
@@ -381,11 +378,9 @@ namespace Search
             // Both lists start empty. The header list is filled with every column before the
             // dialog opens.
             _ColumnHeaderText = new ArrayList();
-            DataGridViewColumn col;
-            foreach (DataGridViewColumn col2 in grdSearchResult.Columns)
+            foreach (DataGridViewColumn col in grdSearchResult.Columns)
             {
-                col = col2 as DataGridViewColumn;
-                _ColumnHeaderText.Add(col.HeaderText.ToString());
+                _ColumnHeaderText.Add(col.HeaderText);
             }
             _frmTools = new frmTools(this);
             _frmTools.ShowDialog();
@@ -394,9 +389,8 @@ namespace Search
             if (_frmTools != null)
                 _frmTools = null;
             if (_ColumnHeaderText.Count != 0)
-                foreach (DataGridViewColumn col3 in grdSearchResult.Columns)
+                foreach (DataGridViewColumn col in grdSearchResult.Columns)
                 {
-                    col = col3 as DataGridViewColumn;
                     foreach (string h in _ColumnHeaderText)
                         if (col.HeaderText == h)
                         {
