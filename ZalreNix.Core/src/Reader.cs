@@ -186,65 +186,65 @@ namespace ZalreNix.Core
         /// </summary>
         public static tbl_KART tbl_KART(System.Data.OleDb.OleDbDataReader reader)
         {
-            var localClass = new tbl_KART();
+            var kart = new tbl_KART();
 
-            localClass.NUM =         int.Parse(reader["NUM"].ToString());
+            kart.NUM =         int.Parse(reader["NUM"].ToString());
             if(reader["DATE_INB"].ToString() != string.Empty)
-                localClass.DATE_INB = Convert.ToDateTime(reader["DATE_INB"]).ToShortDateString();
-            localClass.IdOBL_UVZ =   int.Parse(reader["IdOBL_UVZ"].ToString());           
+                kart.DATE_INB = Convert.ToDateTime(reader["DATE_INB"]).ToShortDateString();
+            kart.IdOBL_UVZ =   int.Parse(reader["IdOBL_UVZ"].ToString());           
             if(reader["OBL_UVZ"].ToString() != string.Empty)
-                localClass.OBL_UVZ = reader["OBL_UVZ"].ToString();
-            localClass.IdRAJON_UVZ = int.Parse(reader["IdRAJON_UVZ"].ToString());           
+                kart.OBL_UVZ = reader["OBL_UVZ"].ToString();
+            kart.IdRAJON_UVZ = int.Parse(reader["IdRAJON_UVZ"].ToString());           
             if(reader["RAJON_UVZ"].ToString() != string.Empty)
-                localClass.RAJON_UVZ = reader["RAJON_UVZ"].ToString();
-            localClass.NP_UVZ =      reader["NP_UVZ"].ToString();
-            localClass.NUVZ =        int.Parse(reader["NUVZ"].ToString());            
+                kart.RAJON_UVZ = reader["RAJON_UVZ"].ToString();
+            kart.NP_UVZ =      reader["NP_UVZ"].ToString();
+            kart.NUVZ =        int.Parse(reader["NUVZ"].ToString());            
             if(reader["NameUVZ"].ToString() != string.Empty)
-                localClass.NameUVZ = reader["NameUVZ"].ToString();
-            localClass.SEX =         reader["SEX"].ToString();
-            localClass.FIO =         reader["FIO"].ToString();            
+                kart.NameUVZ = reader["NameUVZ"].ToString();
+            kart.SEX =         reader["SEX"].ToString();
+            kart.FIO =         reader["FIO"].ToString();            
             if(reader["DATE_BORN"].ToString() != string.Empty)
-                localClass.DATE_BORN = Convert.ToDateTime(reader["DATE_BORN"]).ToShortDateString();
-            localClass.IdOBL_BORN =  int.Parse(reader["IdOBL_BORN"].ToString());
+                kart.DATE_BORN = Convert.ToDateTime(reader["DATE_BORN"]).ToShortDateString();
+            kart.IdOBL_BORN =  int.Parse(reader["IdOBL_BORN"].ToString());
             if(reader["OBL_BORN"].ToString() != string.Empty)
-                localClass.OBL_BORN = reader["OBL_BORN"].ToString();
-            localClass.IdRAJON_BORN = int.Parse(reader["IdRAJON_BORN"].ToString());            
+                kart.OBL_BORN = reader["OBL_BORN"].ToString();
+            kart.IdRAJON_BORN = int.Parse(reader["IdRAJON_BORN"].ToString());            
             if(reader["RAJON_BORN"].ToString() != string.Empty)
-                localClass.RAJON_BORN = reader["RAJON_BORN"].ToString();
-            localClass.NP_BORN =     reader["NP_BORN"].ToString();
-            localClass.PHONE_BORN =  reader["PHONE_BORN"].ToString();
-            localClass.FioM =        reader["FioM"].ToString();
-            localClass.FioF =        reader["FioF"].ToString();
-            localClass.CLASS =       int.Parse(reader["CLASS"].ToString());
-            localClass.KURS =        int.Parse(reader["KURS"].ToString());
+                kart.RAJON_BORN = reader["RAJON_BORN"].ToString();
+            kart.NP_BORN =     reader["NP_BORN"].ToString();
+            kart.PHONE_BORN =  reader["PHONE_BORN"].ToString();
+            kart.FioM =        reader["FioM"].ToString();
+            kart.FioF =        reader["FioF"].ToString();
+            kart.CLASS =       int.Parse(reader["CLASS"].ToString());
+            kart.KURS =        int.Parse(reader["KURS"].ToString());
             if(reader["DATE_U"].ToString() != string.Empty)
-                localClass.DATE_U = Convert.ToDateTime(reader["DATE_U"]).ToShortDateString();
+                kart.DATE_U = Convert.ToDateTime(reader["DATE_U"]).ToShortDateString();
             // An empty DATE_ReU becomes string.Empty, not null, so the check below always compares
             // a string.
-            localClass.DATE_ReU =    reader["DATE_ReU"].ToString() != string.Empty ? Convert.ToDateTime(reader["DATE_ReU"]).ToShortDateString() : string.Empty;
-            if(localClass.DATE_ReU == "01.01.2001")
-                localClass.DATE_ReU = string.Empty;
-            localClass.IdINV =       int.Parse(reader["IdINV"].ToString());
-            localClass.Life =        reader["Life"].ToString();
-            localClass.NED =         reader["NED"].ToString();
+            kart.DATE_ReU =    reader["DATE_ReU"].ToString() != string.Empty ? Convert.ToDateTime(reader["DATE_ReU"]).ToShortDateString() : string.Empty;
+            if(kart.DATE_ReU == "01.01.2001")
+                kart.DATE_ReU = string.Empty;
+            kart.IdINV =       int.Parse(reader["IdINV"].ToString());
+            kart.Life =        reader["Life"].ToString();
+            kart.NED =         reader["NED"].ToString();
             if(reader["DATE_RED"].ToString() != string.Empty)
-                localClass.DATE_RED = Convert.ToDateTime(reader["DATE_RED"]).ToShortDateString();
-            localClass.OSH =         reader["OSH"].ToString();
-            localClass.IdLEARN_CKRO =int.Parse(reader["IdLEARN_CKRO"].ToString());
-            localClass.IdLOCALITY =  int.Parse(reader["IdLOCALITY"].ToString());
+                kart.DATE_RED = Convert.ToDateTime(reader["DATE_RED"]).ToShortDateString();
+            kart.OSH =         reader["OSH"].ToString();
+            kart.IdLEARN_CKRO =int.Parse(reader["IdLEARN_CKRO"].ToString());
+            kart.IdLOCALITY =  int.Parse(reader["IdLOCALITY"].ToString());
             if(reader["LOCALITY"].ToString() != string.Empty)
-                localClass.LOCALITY = reader["LOCALITY"].ToString();
-            localClass.IdTRANSPORT = int.Parse(reader["IdTRANSPORT"].ToString());
-            localClass.IdTEX_SREDSTVA = int.Parse(reader["IdTEX_SREDSTVA"].ToString());
-            localClass.IdCARE =      int.Parse(reader["IdCARE"].ToString());
+                kart.LOCALITY = reader["LOCALITY"].ToString();
+            kart.IdTRANSPORT = int.Parse(reader["IdTRANSPORT"].ToString());
+            kart.IdTEX_SREDSTVA = int.Parse(reader["IdTEX_SREDSTVA"].ToString());
+            kart.IdCARE =      int.Parse(reader["IdCARE"].ToString());
             if(reader["CARE"].ToString() != string.Empty)
-                localClass.CARE = reader["CARE"].ToString();
-            localClass.IdFAMILY_TYP = int.Parse(reader["IdFAMILY_TYP"].ToString());
+                kart.CARE = reader["CARE"].ToString();
+            kart.IdFAMILY_TYP = int.Parse(reader["IdFAMILY_TYP"].ToString());
             if(reader["FAMILY_TYP"].ToString() != string.Empty)
-                localClass.FAMILY_TYP = reader["FAMILY_TYP"].ToString();
-            localClass.IdLEARN_UVZ = int.Parse(reader["IdLEARN_UVZ"].ToString());
+                kart.FAMILY_TYP = reader["FAMILY_TYP"].ToString();
+            kart.IdLEARN_UVZ = int.Parse(reader["IdLEARN_UVZ"].ToString());
            
-            return localClass;
+            return kart;
         }
 
         /// <summary>
@@ -253,51 +253,51 @@ namespace ZalreNix.Core
         /// </summary>
         public static tbl_FAMILY tbl_FAMILY(System.Data.OleDb.OleDbDataReader reader)
         {
-            var localClass = new tbl_FAMILY();
-            localClass.NUM = int.Parse(reader["NUM"].ToString());
-            localClass.FAMILY = int.Parse(reader["FAMILY"].ToString());
+            var family = new tbl_FAMILY();
+            family.NUM = int.Parse(reader["NUM"].ToString());
+            family.FAMILY = int.Parse(reader["FAMILY"].ToString());
 
-            return localClass;
+            return family;
         }
         public static tbl_MOTHER tbl_MOTHER(System.Data.OleDb.OleDbDataReader reader)
         {
-            var localClass = new tbl_MOTHER();
-            localClass.NUM = int.Parse(reader["NUM"].ToString());
-            localClass.MOTHER = int.Parse(reader["MOTHER"].ToString());
+            var mother = new tbl_MOTHER();
+            mother.NUM = int.Parse(reader["NUM"].ToString());
+            mother.MOTHER = int.Parse(reader["MOTHER"].ToString());
 
-            return localClass;
+            return mother;
         }
         public static tbl_FATHER tbl_FATHER(System.Data.OleDb.OleDbDataReader reader)
         {
-            var localClass = new tbl_FATHER();
-            localClass.NUM = int.Parse(reader["NUM"].ToString());
-            localClass.FATHER = int.Parse(reader["FATHER"].ToString());
+            var father = new tbl_FATHER();
+            father.NUM = int.Parse(reader["NUM"].ToString());
+            father.FATHER = int.Parse(reader["FATHER"].ToString());
 
-            return localClass;
+            return father;
         }
         /// <summary>
         /// Each row pairs a card NUM with one TUVZ value and its kind, idVid.
         /// </summary>
         public static tbl_TUVZ tbl_TUVZ(System.Data.OleDb.OleDbDataReader reader)
         {
-            var localClass = new tbl_TUVZ();
-            localClass.NUM = int.Parse(reader["NUM"].ToString());
-            localClass.TUVZ = int.Parse(reader["TUVZ"].ToString());
-            localClass.idVid = int.Parse(reader["idVid"].ToString());
+            var tuvz = new tbl_TUVZ();
+            tuvz.NUM = int.Parse(reader["NUM"].ToString());
+            tuvz.TUVZ = int.Parse(reader["TUVZ"].ToString());
+            tuvz.idVid = int.Parse(reader["idVid"].ToString());
 
-            return localClass;
+            return tuvz;
         }
         /// <summary>
         /// Each row pairs a card NUM with one diagnosis and its sub-diagnosis, idSubDIA.
         /// </summary>
         public static tbl_DIA tbl_DIA(System.Data.OleDb.OleDbDataReader reader)
         {
-            var localClass = new tbl_DIA();
-            localClass.NUM = int.Parse(reader["NUM"].ToString());
-            localClass.DIA = int.Parse(reader["DIA"].ToString());
-            localClass.idSubDIA = int.Parse(reader["idSubDIA"].ToString());
+            var dia = new tbl_DIA();
+            dia.NUM = int.Parse(reader["NUM"].ToString());
+            dia.DIA = int.Parse(reader["DIA"].ToString());
+            dia.idSubDIA = int.Parse(reader["idSubDIA"].ToString());
             
-            return localClass;
+            return dia;
         }
 
         /// <summary>
@@ -305,13 +305,13 @@ namespace ZalreNix.Core
         /// </summary>
         public static UVZNAME UVZNAME(System.Data.OleDb.OleDbDataReader reader)
         {
-            var localClass = new UVZNAME();
-            localClass.KOBL = int.Parse(reader["KOBL"].ToString());
-            localClass.KRAJON = int.Parse(reader["KRAJON"].ToString());
-            localClass.NNP = int.Parse(reader["NNP"].ToString());
-            localClass.NAME = reader["NAME"].ToString();
+            var uvz = new UVZNAME();
+            uvz.KOBL = int.Parse(reader["KOBL"].ToString());
+            uvz.KRAJON = int.Parse(reader["KRAJON"].ToString());
+            uvz.NNP = int.Parse(reader["NNP"].ToString());
+            uvz.NAME = reader["NAME"].ToString();
 
-            return localClass;
+            return uvz;
         }
         /// <summary>
         /// DataRow overload: empty numeric cells become 0 instead of throwing.
