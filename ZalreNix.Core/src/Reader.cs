@@ -30,7 +30,6 @@ namespace ZalreNix.Core
             // Only characters 5 to 7 of NUVZ are parsed. For example, "12345678" gives 678. A
             // non-empty value shorter than 8 characters throws ArgumentOutOfRangeException.
             k.NUVZ =        dr["NUVZ"].ToString() != string.Empty ? int.Parse(dr["NUVZ"].ToString().Substring(5, 3)) : 0;
-            dr["NUVZ"].ToString();
             k.SEX =         dr["SEX"].ToString();
             k.FIO =         dr["FIO"].ToString();
             if (dr["DATE_BORN"].ToString() != string.Empty)
@@ -88,7 +87,7 @@ namespace ZalreNix.Core
                 k.DATE_RED = Convert.ToDateTime(dr["DATE_RED"]).ToShortDateString();
             k.OSH =         dr["OSH"].ToString();
             k.LEARN_CKRO =  dr["LEARN_CKRO"].ToString() != string.Empty ? int.Parse(dr["LEARN_CKRO"].ToString()) : 0;
-            k.LOCALITY = dr["LOCALITY"].ToString(); ;
+            k.LOCALITY = dr["LOCALITY"].ToString();
             if (k.LOCALITY == string.Empty) k.IdLOCALITY = 0;
             if (k.LOCALITY == "Г") k.IdLOCALITY = 1;
             // Both the Latin "C" and the Cyrillic "С" are accepted, because they look identical
