@@ -10,16 +10,16 @@ namespace ZalreNix.Core
         {
             int ret = -1;
             string settingStr = Manager.Instance.GetConnectionString();
-            int a = settingStr.IndexOf("Data Source");
+            int sourceIndex = settingStr.IndexOf("Data Source");
             // Skips the 12 characters of "Data Source=" and takes the rest of the string, so Data
             // Source must be the last entry. For "...Data Source=C:\a.mdb" this gives "C:\a.mdb".
-            string _mdbName = settingStr.Substring(a + 12);
+            string _mdbName = settingStr.Substring(sourceIndex + 12);
             // Inserts before the last 4 characters, such as ".mdb", giving "C:\a_temp.mdb".
             string _mdbNameTemp = _mdbName.Insert(_mdbName.Length - 4, "_temp");
-            int b = settingStr.IndexOf(";");
-            // Starts after the 9 characters of "Provider=" and keeps the first ";", which line 23
-            // relies on as its separator.
-            string _provider = settingStr.Substring(9, b - 8);
+            int providerEnd = settingStr.IndexOf(";");
+            // Starts after the 9 characters of "Provider=" and keeps the first ";", which the
+            // connection string below relies on as its separator.
+            string _provider = settingStr.Substring(9, providerEnd - 8);
 
             string connectionString = "Provider=" + _provider + "Data Source=" + _mdbNameTemp + ";";
 
