@@ -104,12 +104,12 @@ namespace ZalreNix.Core
         private Manager()                               // constructor is private to defeat unintended instantiation
         {
             if (reader != null) reader.Close();
-            String desktop = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            String appData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             // Puts the ApplicationData folder path in front of the configured path. For example,
             // "Data Source=\x.mdb" becomes "Data Source=" + that folder + "\x.mdb", so the
             // configured path must begin with a separator.
-            String path = ConfigurationManager.ConnectionStrings["conn"].ConnectionString.Replace("Data Source=", "Data Source=" + desktop);
-            DataGateWay.Instance.ConnectionString = path;
+            String connectionString = ConfigurationManager.ConnectionStrings["conn"].ConnectionString.Replace("Data Source=", "Data Source=" + appData);
+            DataGateWay.Instance.ConnectionString = connectionString;
         }
 
         #endregion
@@ -461,12 +461,12 @@ namespace ZalreNix.Core
             reader = DataGateWay.Instance.OleDbExecuteReader(query.tblFATHER, objParams);
             while (reader.Read())
             {
-                tbl_FATHER mm = Reader.tbl_FATHER(reader);
+                tbl_FATHER ff = Reader.tbl_FATHER(reader);
                 foreach (KeyValuePair<int, int> item in lstNum)
                 {
-                    if (item.Value == mm.NUM) mm.NUM = item.Key;
+                    if (item.Value == ff.NUM) ff.NUM = item.Key;
                 }
-                _ListFATHER.Add(mm);
+                _ListFATHER.Add(ff);
                 if (ProgressBar != null)
                     ProgressBar(new Object(), new EventArgs());
             }
