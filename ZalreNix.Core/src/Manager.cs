@@ -549,12 +549,11 @@ namespace ZalreNix.Core
         {
             ret = -1;
 
-            string strPath = DataGateWay.Instance.ConnectionString;
-            int index = strPath.IndexOf("Data Source");
+            string connectionString = DataGateWay.Instance.ConnectionString;
+            int index = connectionString.IndexOf("Data Source");
             // 12 is the length of "Data Source=", so the rest of the string is taken as the
             // database path. Data Source must therefore be the last item of the connection string.
-            strPath = strPath.Substring(index + 12);
-            string path = strPath;
+            string path = connectionString.Substring(index + 12);
 
             // The table is named after the file name up to its first dot: "KART.DBF" gives "KART".
             // A name with no dot makes Substring throw.
