@@ -36,7 +36,7 @@ namespace Report
 
         private void btnPrint_Click(object sender, EventArgs e)
         {
-            string str = "";
+            string sex = "";
             if (this.ControlDate(this.txtDateK.Text))
             {
                 this.prgBarRun();
@@ -50,21 +50,21 @@ namespace Report
                 {
                     // The fragment ends in "AND " so it can sit directly before the region
                     // condition in every subquery.
-                    str = str + "k.Sex='" + this.cmbSex.SelectedItem.ToString() + "' AND ";
+                    sex = sex + "k.Sex='" + this.cmbSex.SelectedItem.ToString() + "' AND ";
                 }
                 // Each column counts children per region by birth date relative to @Date. The
                 // bands meet without gaps or overlap: for @Date 15.09.2024, Year02 is born after
                 // 15.09.2021 and Year3 is born on or before 15.09.2021 but after 15.09.2020.
                 // ChildAll ignores the date.
-                this.report1 = Manager.Instance.GetReport1(this.parameters, "SELECT obl.NAIMENOVAN as OblUvz, (SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + str + " k.IdOBL_UVZ=obl.OB) AS ChildAll, (SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + str + " k.IdOBL_UVZ=obl.OB And ((k.DATE_BORN)>DateAdd('yyyy',-3,[@Date]))) AS Year02, (SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + str + " k.IdOBL_UVZ=obl.OB And ((k.DATE_BORN)<=DateAdd('yyyy',-3,[@Date])) AND ((k.DATE_BORN)>DateAdd('yyyy',-4,[@Date]))) AS Year3, (SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + str + " k.IdOBL_UVZ=obl.OB And ((k.DATE_BORN)<=DateAdd('yyyy',-4,[@Date])) AND ((k.DATE_BORN)>DateAdd('yyyy',-6,[@Date]))) AS Year45, (SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + str + " k.IdOBL_UVZ=obl.OB And ((k.DATE_BORN)<=DateAdd('yyyy',-6,[@Date])) AND ((k.DATE_BORN)>DateAdd('yyyy',-7,[@Date]))) AS Year6, (SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + str + " k.IdOBL_UVZ=obl.OB And ((k.DATE_BORN)<=DateAdd('yyyy',-7,[@Date])) AND ((k.DATE_BORN)>DateAdd('yyyy',-9,[@Date]))) AS Year78, (SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + str + " k.IdOBL_UVZ=obl.OB And ((k.DATE_BORN)<=DateAdd('yyyy',-9,[@Date])) AND ((k.DATE_BORN)>DateAdd('yyyy',-18,[@Date]))) AS Year917, (SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + str + " k.IdOBL_UVZ=obl.OB And ((k.DATE_BORN)<=DateAdd('yyyy',-18,[@Date]))) AS Year18 FROM SOATO AS obl WHERE (obl.KRN=0) and (obl.OB<40)");
+                this.report1 = Manager.Instance.GetReport1(this.parameters, "SELECT obl.NAIMENOVAN as OblUvz, (SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + sex + " k.IdOBL_UVZ=obl.OB) AS ChildAll, (SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + sex + " k.IdOBL_UVZ=obl.OB And ((k.DATE_BORN)>DateAdd('yyyy',-3,[@Date]))) AS Year02, (SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + sex + " k.IdOBL_UVZ=obl.OB And ((k.DATE_BORN)<=DateAdd('yyyy',-3,[@Date])) AND ((k.DATE_BORN)>DateAdd('yyyy',-4,[@Date]))) AS Year3, (SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + sex + " k.IdOBL_UVZ=obl.OB And ((k.DATE_BORN)<=DateAdd('yyyy',-4,[@Date])) AND ((k.DATE_BORN)>DateAdd('yyyy',-6,[@Date]))) AS Year45, (SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + sex + " k.IdOBL_UVZ=obl.OB And ((k.DATE_BORN)<=DateAdd('yyyy',-6,[@Date])) AND ((k.DATE_BORN)>DateAdd('yyyy',-7,[@Date]))) AS Year6, (SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + sex + " k.IdOBL_UVZ=obl.OB And ((k.DATE_BORN)<=DateAdd('yyyy',-7,[@Date])) AND ((k.DATE_BORN)>DateAdd('yyyy',-9,[@Date]))) AS Year78, (SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + sex + " k.IdOBL_UVZ=obl.OB And ((k.DATE_BORN)<=DateAdd('yyyy',-9,[@Date])) AND ((k.DATE_BORN)>DateAdd('yyyy',-18,[@Date]))) AS Year917, (SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + sex + " k.IdOBL_UVZ=obl.OB And ((k.DATE_BORN)<=DateAdd('yyyy',-18,[@Date]))) AS Year18 FROM SOATO AS obl WHERE (obl.KRN=0) and (obl.OB<40)");
                 this.report1.DateK = this.txtDateK.Text;
                 this.report1.Sex = (this.cmbSex.SelectedItem != null) ? this.cmbSex.SelectedItem.ToString() : "";
                 this.prgBarStop();
                 Application.DoEvents();
                 this.Cursor = Cursors.WaitCursor;
-                string str2 = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\ZalreNix\ReportForm\ТАБЛ_1.xlt";
-                PrintReport1 target = new PrintReport1(str2, this.report1);
-                Thread thread = new Thread(target.ExportToExcel);
+                string path = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\ZalreNix\ReportForm\ТАБЛ_1.xlt";
+                PrintReport1 print = new PrintReport1(path, this.report1);
+                Thread thread = new Thread(print.ExportToExcel);
                 thread.Start();
                 // Join blocks this thread until the export ends, so the cursor reset and message
                 // come after the workbook is filled.

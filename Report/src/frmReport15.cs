@@ -261,10 +261,10 @@ namespace Report
                 
                 // The Excel template is read from the user's roaming application data folder.
                 var pathRpt = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + @"\ZalreNix\ReportForm\ТАБЛ_15.xlt";
-                PrintReport15 report = new PrintReport15(pathRpt, report15);
+                PrintReport15 print = new PrintReport15(pathRpt, report15);
                 // Join blocks the UI thread until the export ends, so the wait cursor stays and
                 // the finish message appears only afterwards.
-                Thread newThread = new Thread(report.ExportToExcel);
+                Thread newThread = new Thread(print.ExportToExcel);
                 newThread.Start();
                 newThread.Join();
 

@@ -162,9 +162,9 @@ namespace Report
             string whereSex = "";
             string sqlExcel = "";
             
-            int k;
+            int count;
 
-            string of = "";
+            string path = "";
 
             // The second if is the body of the first, so the report runs only when the date parses
             // and a region is chosen.
@@ -188,11 +188,11 @@ namespace Report
                 // Otherwise it has one row per district of the region.
                 if (cmbRnUvz.SelectedValue != null)
                 {
-                    // k must use the same WHERE as the report query so that the progress bar
+                    // count must use the same WHERE as the report query so that the progress bar
                     // maximum equals the number of rows stepped through. int.Parse throws if the
                     // selected value is not an integer.
-                    k = ManagerQuery.Instance.Select("SELECT Count (uvz.NNP) FROM tbl_UVZNAME AS uvz WHERE (uvz.KOBL=" + int.Parse(cmbOblUvz.SelectedValue.ToString()) + ") And (uvz.KRAJON=" + int.Parse(cmbRnUvz.SelectedValue.ToString()) + ")");
-                    prgBar.Maximum = k;
+                    count = ManagerQuery.Instance.Select("SELECT Count (uvz.NNP) FROM tbl_UVZNAME AS uvz WHERE (uvz.KOBL=" + int.Parse(cmbOblUvz.SelectedValue.ToString()) + ") And (uvz.KRAJON=" + int.Parse(cmbRnUvz.SelectedValue.ToString()) + ")");
+                    prgBar.Maximum = count;
 
                     // Both branches must yield the same column aliases in the same order, because
                     // either result goes through the same GetReport5 call and the same Excel
@@ -218,10 +218,10 @@ namespace Report
                 else
                 {
                     // По районам
-                    k = ManagerQuery.Instance.Select("SELECT Count (rn.KRN) FROM SOATO AS rn WHERE (rn.OB=" + int.Parse(cmbOblUvz.SelectedValue.ToString()) + " And rn.KRN<>0)");
-                    // Like the report query, this count skips rows whose KRN is 0, so k matches
+                    count = ManagerQuery.Instance.Select("SELECT Count (rn.KRN) FROM SOATO AS rn WHERE (rn.OB=" + int.Parse(cmbOblUvz.SelectedValue.ToString()) + " And rn.KRN<>0)");
+                    // Like the report query, this count skips rows whose KRN is 0, so count matches
                     // the rows returned.
-                    prgBar.Maximum = k;
+                    prgBar.Maximum = count;
 
                     // Columns that count tu.TUVZ over the join count tbl_TUVZ rows, not children,
                     // so a child with several matching rows is counted more than once. Year06GrDu
@@ -258,14 +258,14 @@ namespace Report
                 this.Cursor = Cursors.WaitCursor;
 
                 #region Экспорт
-                of = string.Format("{0}\\ZalreNix\\ReportForm\\ТАБЛ_5.xlt", Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData));
+                path = string.Format("{0}\\ZalreNix\\ReportForm\\ТАБЛ_5.xlt", Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData));
                 
-                PrintReport5 print = new PrintReport5(of, report5);
-                Thread ExportToExcel = new Thread(print.ExportToExcel);
-                ExportToExcel.Start();
+                PrintReport5 print = new PrintReport5(path, report5);
+                Thread thread = new Thread(print.ExportToExcel);
+                thread.Start();
                 // Join blocks the UI thread until the export returns, so the completion message
                 // shows only after the workbook has been written.
-                ExportToExcel.Join();
+                thread.Join();
                 #endregion Экспорт
 
                 this.Cursor = Cursors.Default;

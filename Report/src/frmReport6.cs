@@ -565,9 +565,9 @@ namespace Report
 
                 // The template is found relative to the application folder, so the "template"
                 // folder must sit next to the executable.
-                String resource = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"template\ТАБЛ_6.xlt");
+                String path = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"template\ТАБЛ_6.xlt");
 
-                PrintReport6 printReport = new PrintReport6(resource, report6);
+                PrintReport6 printReport = new PrintReport6(path, report6);
                 // The export runs on its own thread, but Join blocks the UI thread until it
                 // returns, so the dialog stays unresponsive and shows the wait cursor for the
                 // whole export.

@@ -231,10 +231,10 @@ namespace Report
 
             this.Cursor = Cursors.WaitCursor;
             string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + @"\ZalreNix\ReportForm\ТАБЛ_7.xlt";
-            PrintReport7 printTablReportOO = new PrintReport7(path, this.report7);
+            PrintReport7 print = new PrintReport7(path, this.report7);
             // Join blocks the UI thread until the export ends, so the completion message appears
             // only after Excel is filled.
-            Thread newthr = new Thread(printTablReportOO.ExportToExcel);
+            Thread newthr = new Thread(print.ExportToExcel);
             newthr.Start();
             newthr.Join();
 
