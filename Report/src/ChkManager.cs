@@ -13,14 +13,14 @@ namespace Report
             // Each assignment queries the database and appends nodes; existing nodes stay.
             set {
                 _chkTreeDia = value;
-                TreeNode ND, ND1;
+                TreeNode ND;
                 // Rows with idSubDIA 0 are groups, keyed by NUM.
                 foreach (cmbItems TD in  ManagerGetData.Instance.GetItems("SELECT NUM,NAME FROM DIAGNOZ WHERE (idSubDIA=0) ORDER BY NUM"))
                 {
                     ND = _chkTreeDia.Nodes.Add(TD.Value, TD.Name); //Group
                     // Child rows share their group's NUM.
                     foreach (cmbItems TD1 in ManagerGetData.Instance.GetItems("SELECT idSubDIA,NAME FROM DIAGNOZ WHERE (idSubDIA<>0) AND (NUM=" + TD.Value + ") ORDER BY NUM,idSubDIA"))
-                        ND1 = ND.Nodes.Add(TD1.Value, TD1.Name);
+                        ND.Nodes.Add(TD1.Value, TD1.Name);
                 }
             }
         }

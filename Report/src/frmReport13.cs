@@ -86,7 +86,7 @@ namespace Report
         {
             try
             {
-                DateTime dd = Convert.ToDateTime(value);
+                Convert.ToDateTime(value);
             }
             catch
             {

@@ -105,7 +105,7 @@ namespace Report
                 // The text is parsed only to test it, and the value is discarded. Any parse
                 // failure, including an empty or partly filled date, shows a warning and returns
                 // false.
-                DateTime date = Convert.ToDateTime(value);
+                Convert.ToDateTime(value);
             }
             catch
             {

@@ -30,10 +30,9 @@ namespace Report
         private void frmReport16_Load(object sender, System.EventArgs e)
         {
             #region Установка "фильтров по умолчанию"
-            string time = System.DateTime.Now.Year.ToString();
             // The default report date is 15 September of the current year. The date must be valid,
             // or ControlDate rejects it on print.
-            txtDateK.Text = "15.09." + time;
+            txtDateK.Text = "15.09." + System.DateTime.Now.Year.ToString();
             
             prgBar.Visible = false;
 
@@ -102,7 +101,7 @@ namespace Report
         {
             try
             {
-                DateTime dt = Convert.ToDateTime(value);
+                Convert.ToDateTime(value);
             }
             catch
             {

@@ -101,11 +101,9 @@ namespace Report
         /// </summary>
         private bool ControlDate(string value)
         {
-            DateTime date;
-
             try
             {
-                date = Convert.ToDateTime(value);
+                Convert.ToDateTime(value);
             }
             catch
             {

@@ -378,7 +378,7 @@ namespace Report
         {
             try
             {
-                DateTime dt = Convert.ToDateTime(value);
+                Convert.ToDateTime(value);
             }
             catch
             {

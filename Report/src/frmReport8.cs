@@ -140,7 +140,7 @@ namespace Report
             {
                 // The parsed value is discarded. The raw text, not a DateTime, is what goes into
                 // @Date and report8.DateK.
-                DateTime dt = Convert.ToDateTime(value);
+                Convert.ToDateTime(value);
             }
             catch
             {
