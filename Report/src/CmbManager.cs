@@ -162,7 +162,7 @@ namespace Report
             set
             {
                 _cmbNuvz = value;
-                ArrayList value1 = new ArrayList();
+                ArrayList items = new ArrayList();
                 // (1=1) lets every filter be appended with a leading AND.
                 query = "SELECT NNP, NAME FROM tbl_UVZNAME WHERE (1=1)";
                 if (_cmbOblUvz.SelectedValue != null)
@@ -174,10 +174,10 @@ namespace Report
                     query += " AND (KRAJON = " + int.Parse(_cmbRnUvz.SelectedValue.ToString()) + ")";
                 }
                 query += " ORDER BY KOBL,KRAJON,NAME";
-                value1 = ManagerGetData.Instance.GetItems(query);
+                items = ManagerGetData.Instance.GetItems(query);
                 // An empty result gets one blank cmbItems, so the list is never empty.
-                if (value1.Count == 0) value1.Add(new cmbItems());
-                _cmbNuvz.DataSource = value1;
+                if (items.Count == 0) items.Add(new cmbItems());
+                _cmbNuvz.DataSource = items;
                 _cmbNuvz.DisplayMember = "Name";
                 _cmbNuvz.ValueMember = "Value";
                 _cmbNuvz.SelectedIndex = -1;

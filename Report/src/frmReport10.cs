@@ -170,7 +170,7 @@ namespace Report
             // Whatever subKart holds is placed right after each WHERE and before the first
             // condition, so it must end with a conjunction.
             string subKart = "";
-            string predicateSql = "";
+            string sqlCount = "";
 
             string sqlString1 = "";
             string sqlString2 = "";
@@ -192,7 +192,7 @@ namespace Report
                 {
                     // The selected values go through int.Parse, so only integer text is
                     // concatenated into the SQL. A non-numeric value throws FormatException here.
-                    predicateSql = "SELECT Count (uvz.NNP) FROM tbl_UVZNAME AS uvz " +
+                    sqlCount = "SELECT Count (uvz.NNP) FROM tbl_UVZNAME AS uvz " +
                         "WHERE (uvz.KOBL=" + int.Parse(cmbOblUvz.SelectedValue.ToString()) + ") " +
                         "And (uvz.KRAJON=" + int.Parse(cmbRnUvz.SelectedValue.ToString()) + ")";
 
@@ -252,7 +252,7 @@ namespace Report
                 {
                     // Rows with KRN 0 are excluded here and in sqlString2 alike, so the count
                     // matches the report rows.
-                    predicateSql = "SELECT Count (rn.KRN) FROM SOATO AS rn " +
+                    sqlCount = "SELECT Count (rn.KRN) FROM SOATO AS rn " +
                         "WHERE (rn.OB=" + int.Parse(cmbOblUvz.SelectedValue.ToString()) + " And rn.KRN<>0)";
 
                     // Per-district rows for the whole region. Each district row is matched to
@@ -309,9 +309,9 @@ namespace Report
                 }
 
                 // The count uses the same region/district filter as sqlString2, so the bar's
-                // Maximum equals the number of report rows. Keep predicateSql and sqlString2 in
+                // Maximum equals the number of report rows. Keep sqlCount and sqlString2 in
                 // step when either filter changes.
-                prgBar.Maximum = ManagerQuery.Instance.Select(predicateSql);
+                prgBar.Maximum = ManagerQuery.Instance.Select(sqlCount);
 
                 report10 = Manager.Instance.GetReport10(parameters, sqlString1 + sqlString2 + sqlString3);
 

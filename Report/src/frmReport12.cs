@@ -48,7 +48,7 @@ namespace Report
         /// <summary>
         /// Unchecks only direct children. Each change raises AfterCheck again for that child.
         /// </summary>
-        private void HasCheckedChildNodes(TreeNode node)
+        private void UncheckChildNodes(TreeNode node)
         
         {
             if (node.Nodes.Count == 0) return;
@@ -156,7 +156,7 @@ namespace Report
                 // check change expands the node.
                 if (!e.Node.Checked) 
                 { 
-                    HasCheckedChildNodes(e.Node);
+                    UncheckChildNodes(e.Node);
                     e.Node.Collapse(); 
                 }
                 else e.Node.Expand();
@@ -212,10 +212,10 @@ namespace Report
 
                 parameters.Add(new paramItems("@Date", txtDateK.Text));
 
-                string cur_field = "tbl_KART AS k";
+                string from_tables = "tbl_KART AS k";
                 string select_diag = "";
 
-                string sqlWhereSelect = "";
+                string sqlCount = "";
 
                 string select = "";
 
@@ -242,7 +242,7 @@ namespace Report
                                     // td2, ...). A child is counted only if it has a matching row
                                     // for every selected diagnosis at once, not for any one of
                                     // them.
-                                    cur_field += ", tbl_DIA AS td" + num.ToString();
+                                    from_tables += ", tbl_DIA AS td" + num.ToString();
                                     // Node Names must be integer strings. Otherwise int.Parse
                                     // throws before any query runs.
                                     select_diag += "(k.NUM=td" + num.ToString() + ".NUM and td" + num.ToString() +
@@ -272,7 +272,7 @@ namespace Report
                         {
                             diag = new Report12Diagnoz();
 
-                            cur_field += ", tbl_DIA AS td" + num.ToString();
+                            from_tables += ", tbl_DIA AS td" + num.ToString();
                             select_diag += "(k.NUM=td" + num.ToString() + ".NUM and td" + num.ToString() +
                                            ".DIA=" + int.Parse(parentNode.Name) + ") AND ";
                             num++;
@@ -316,9 +316,9 @@ namespace Report
                     // RegionUvz, ChildAll and ChildClass1..ChildClass12 in the same order.
                     if (cmbRnUvz.SelectedValue != null)
                     {
-                        sqlWhereSelect = "SELECT Count (uvz.NNP) " +
-                                         "FROM tbl_UVZNAME AS uvz " +
-                                         "WHERE (uvz.KOBL=" + int.Parse(cmbOblUvz.SelectedValue.ToString()) + ") And (uvz.KRAJON=" + int.Parse(cmbRnUvz.SelectedValue.ToString()) + ")";
+                        sqlCount = "SELECT Count (uvz.NNP) " +
+                                   "FROM tbl_UVZNAME AS uvz " +
+                                   "WHERE (uvz.KOBL=" + int.Parse(cmbOblUvz.SelectedValue.ToString()) + ") And (uvz.KRAJON=" + int.Parse(cmbRnUvz.SelectedValue.ToString()) + ")";
 
                         // ChildAll counts classes 1 to 12. Each ChildClassN repeats the same
                         // diagnosis and location filter with CLASS=N, so a filter change must be
@@ -326,67 +326,67 @@ namespace Report
                         select = "SELECT uvz.NAME as RegionUvz, " +
 
                                  "(SELECT Count (k.NUM) " +
-                                 "FROM " + cur_field + " WHERE " + select_diag +
+                                 "FROM " + from_tables + " WHERE " + select_diag +
                                  " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP" +
                                  " AND (k.CLASS>=1)  AND (k.CLASS<=12)) AS ChildAll, " +
 
                                  "(SELECT Count (k.NUM) " +
-                                 "FROM " + cur_field + " WHERE " + select_diag +
+                                 "FROM " + from_tables + " WHERE " + select_diag +
                                  " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP" +
                                  " AND (k.CLASS=1))  AS ChildClass1, " +
 
                                  "(SELECT Count (k.NUM) " +
-                                 "FROM " + cur_field + " WHERE " + select_diag +
+                                 "FROM " + from_tables + " WHERE " + select_diag +
                                  " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP" +
                                  " AND (k.CLASS=2))  AS ChildClass2, " +
 
                                  "(SELECT Count (k.NUM) " +
-                                 "FROM " + cur_field + " WHERE " + select_diag +
+                                 "FROM " + from_tables + " WHERE " + select_diag +
                                  " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP" +
                                  " AND (k.CLASS=3))  AS ChildClass3, " +
 
                                  "(SELECT Count (k.NUM) " +
-                                 "FROM " + cur_field + " WHERE " + select_diag +
+                                 "FROM " + from_tables + " WHERE " + select_diag +
                                  " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP" +
                                  " AND (k.CLASS=4))  AS ChildClass4, " +
 
                                  "(SELECT Count (k.NUM) " +
-                                 "FROM " + cur_field + " WHERE " + select_diag +
+                                 "FROM " + from_tables + " WHERE " + select_diag +
                                  " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP" +
                                  " AND (k.CLASS=5))  AS ChildClass5, " +
 
                                  "(SELECT Count (k.NUM) " +
-                                 "FROM " + cur_field + " WHERE " + select_diag +
+                                 "FROM " + from_tables + " WHERE " + select_diag +
                                  " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP" +
                                  " AND (k.CLASS=6))  AS ChildClass6, " +
 
                                  "(SELECT Count (k.NUM) " +
-                                 "FROM " + cur_field + " WHERE " + select_diag +
+                                 "FROM " + from_tables + " WHERE " + select_diag +
                                  " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP" +
                                  " AND (k.CLASS=7))  AS ChildClass7, " +
 
                                  "(SELECT Count (k.NUM) " +
-                                 "FROM " + cur_field + " WHERE " + select_diag +
+                                 "FROM " + from_tables + " WHERE " + select_diag +
                                  " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP" +
                                  " AND (k.CLASS=8))  AS ChildClass8, " +
 
                                  "(SELECT Count (k.NUM) " +
-                                 "FROM " + cur_field + " WHERE " + select_diag +
+                                 "FROM " + from_tables + " WHERE " + select_diag +
                                 " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP" +
                                  " AND (k.CLASS=9))  AS ChildClass9, " +
 
                                  "(SELECT Count (k.NUM) " +
-                                 "FROM " + cur_field + " WHERE " + select_diag +
+                                 "FROM " + from_tables + " WHERE " + select_diag +
                                  " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP" +
                                  " AND (k.CLASS=10))  AS ChildClass10, " +
 
                                  "(SELECT Count (k.NUM) " +
-                                 "FROM " + cur_field + " WHERE " + select_diag +
+                                 "FROM " + from_tables + " WHERE " + select_diag +
                                  " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP" +
                                  " AND (k.CLASS=11))  AS ChildClass11, " +
 
                                  "(SELECT Count (k.NUM) " +
-                                 "FROM " + cur_field + " WHERE " + select_diag +
+                                 "FROM " + from_tables + " WHERE " + select_diag +
                                  " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP" +
                                  " AND (k.CLASS=12))  AS ChildClass12 " +
 
@@ -398,74 +398,74 @@ namespace Report
                     {
                         // SOATO rows with KRN 0 are excluded both here and in the main query, so
                         // the row count matches the report rows.
-                        sqlWhereSelect = "SELECT Count (rn.KRN) " +
-                                         "FROM SOATO AS rn " +
-                                         "WHERE (rn.OB=" + int.Parse(cmbOblUvz.SelectedValue.ToString()) + " And rn.KRN<>0)";
+                        sqlCount = "SELECT Count (rn.KRN) " +
+                                   "FROM SOATO AS rn " +
+                                   "WHERE (rn.OB=" + int.Parse(cmbOblUvz.SelectedValue.ToString()) + " And rn.KRN<>0)";
 
                         select = "SELECT rn.NAIMENOVAN as RegionUvz, " +
 
                                  "(SELECT Count (k.NUM) " +
-                                 "FROM " + cur_field + " WHERE " + select_diag +
+                                 "FROM " + from_tables + " WHERE " + select_diag +
                                  " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN" +
                                  " AND (k.CLASS>=1)  AND (k.CLASS<=12)) AS ChildAll, " +
 
                                  "(SELECT Count (k.NUM) " +
-                                 "FROM " + cur_field + " WHERE " + select_diag +
+                                 "FROM " + from_tables + " WHERE " + select_diag +
                                  " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN" +
                                  " AND (k.CLASS=1))  AS ChildClass1, " +
 
                                  "(SELECT Count (k.NUM) " +
-                                 "FROM " + cur_field + " WHERE " + select_diag +
+                                 "FROM " + from_tables + " WHERE " + select_diag +
                                  " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN" +
                                  " AND (k.CLASS=2))  AS ChildClass2, " +
 
                                  "(SELECT Count (k.NUM) " +
-                                 "FROM " + cur_field + " WHERE " + select_diag +
+                                 "FROM " + from_tables + " WHERE " + select_diag +
                                  " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN" +
                                  " AND (k.CLASS=3))  AS ChildClass3, " +
 
                                  "(SELECT Count (k.NUM) " +
-                                 "FROM " + cur_field + " WHERE " + select_diag +
+                                 "FROM " + from_tables + " WHERE " + select_diag +
                                  " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN" +
                                  " AND (k.CLASS=4))  AS ChildClass4, " +
 
                                  "(SELECT Count (k.NUM) " +
-                                 "FROM " + cur_field + " WHERE " + select_diag +
+                                 "FROM " + from_tables + " WHERE " + select_diag +
                                  " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN" +
                                  " AND (k.CLASS=5))  AS ChildClass5, " +
 
                                  "(SELECT Count (k.NUM) " +
-                                 "FROM " + cur_field + " WHERE " + select_diag +
+                                 "FROM " + from_tables + " WHERE " + select_diag +
                                  " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN" +
                                  " AND (k.CLASS=6))  AS ChildClass6, " +
 
                                  "(SELECT Count (k.NUM) " +
-                                 "FROM " + cur_field + " WHERE " + select_diag +
+                                 "FROM " + from_tables + " WHERE " + select_diag +
                                  " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN" +
                                  " AND (k.CLASS=7))  AS ChildClass7, " +
 
                                  "(SELECT Count (k.NUM) " +
-                                 "FROM " + cur_field + " WHERE " + select_diag +
+                                 "FROM " + from_tables + " WHERE " + select_diag +
                                  " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN" +
                                  " AND (k.CLASS=8))  AS ChildClass8, " +
 
                                  "(SELECT Count (k.NUM) " +
-                                 "FROM " + cur_field + " WHERE " + select_diag +
+                                 "FROM " + from_tables + " WHERE " + select_diag +
                                  " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN" +
                                  " AND (k.CLASS=9))  AS ChildClass9, " +
 
                                  "(SELECT Count (k.NUM) " +
-                                 "FROM " + cur_field + " WHERE " + select_diag +
+                                 "FROM " + from_tables + " WHERE " + select_diag +
                                  " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN" +
                                  " AND (k.CLASS=10))  AS ChildClass10, " +
 
                                  "(SELECT Count (k.NUM) " +
-                                 "FROM " + cur_field + " WHERE " + select_diag +
+                                 "FROM " + from_tables + " WHERE " + select_diag +
                                  " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN" +
                                  " AND (k.CLASS=11))  AS ChildClass11, " +
 
                                  "(SELECT Count (k.NUM) " +
-                                 "FROM " + cur_field + " WHERE " + select_diag +
+                                 "FROM " + from_tables + " WHERE " + select_diag +
                                  " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN" +
                                  " AND (k.CLASS=12))  AS ChildClass12 " +
 
@@ -476,7 +476,7 @@ namespace Report
 
                     // The bar starts at Minimum 1 and Value 1, so count+1 leaves room for count
                     // steps. For example, 10 districts give Maximum 11.
-                    prgBar.Maximum = ManagerQuery.Instance.Select(sqlWhereSelect) + 1;
+                    prgBar.Maximum = ManagerQuery.Instance.Select(sqlCount) + 1;
 
                     #region формируем класс для печати
                     report12 = Manager.Instance.GetReport12(this.parameters, select);

@@ -431,7 +431,7 @@ namespace Report
         {
             String whereSex = "";
             String sql = "";
-            String sqlRegion = "";
+            String sqlCount = "";
             // The && means the date is checked first, and only its message appears when it is
             // invalid. A null SelectedValue means no region is selected.
             if (ControlDate(txtDateK.Text) && CheckField(cmbOblUvz.SelectedValue))
@@ -454,7 +454,7 @@ namespace Report
 
                 if (cmbRnUvz.SelectedValue != null)
                 {
-                    sqlRegion = "SELECT Count (uvz.NNP) FROM tbl_UVZNAME AS uvz WHERE (uvz.KOBL="
+                    sqlCount = "SELECT Count (uvz.NNP) FROM tbl_UVZNAME AS uvz WHERE (uvz.KOBL="
                         + int.Parse(cmbOblUvz.SelectedValue.ToString()) + ") And (uvz.KRAJON="
                         + int.Parse(cmbRnUvz.SelectedValue.ToString()) + ")";
 
@@ -500,7 +500,7 @@ namespace Report
                 {
                     // No district is selected, so the report has one row per district of the
                     // region. Rows with KRN 0 are left out of both the count and the report.
-                    sqlRegion = "SELECT Count (rn.KRN) FROM SOATO AS rn" +
+                    sqlCount = "SELECT Count (rn.KRN) FROM SOATO AS rn" +
                         " WHERE (rn.OB=" + int.Parse(cmbOblUvz.SelectedValue.ToString())
                         + " And rn.KRN<>0)";
 
@@ -541,10 +541,10 @@ namespace Report
                 }
                 #endregion sql
 
-                // sqlRegion uses the same FROM and WHERE as the main query, so Maximum equals the
+                // sqlCount uses the same FROM and WHERE as the main query, so Maximum equals the
                 // number of report rows. With Minimum 1, a region with 12 districts gives a range
                 // of 1 to 12.
-                prgBar.Maximum = ManagerQuery.Instance.Select(sqlRegion);
+                prgBar.Maximum = ManagerQuery.Instance.Select(sqlCount);
 
                 report6 = Manager.Instance.GetReport6(parameters, sql);
                 report6.DateK = txtDateK.Text;
