@@ -374,9 +374,9 @@ namespace Report
 
         private void btnPrint_Click(object sender, EventArgs e)
         {
-            // SQLResult is pasted in front of the first condition of every subquery. It stays
+            // SQLWhere is pasted in front of the first condition of every subquery. It stays
             // empty here, so any text put in it must end with a connector such as "And ".
-            string SQLResult = "";
+            string SQLWhere = "";
             string SQLParamSelect = "";
             string SQLScoreSelect = "";
 
@@ -403,13 +403,13 @@ namespace Report
 
                     SQLParamSelect = "" +
                     "SELECT uvz.NAME as RegionUvz, " +
-                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE  " + SQLResult + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP) AS ChildAll, " +
-                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + SQLResult + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP  AND (k.IdLOCALITY=1)) AS ChildCity, " +
-                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + SQLResult + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP  AND (k.IdLOCALITY=1)  AND (k.IdTRANSPORT=1)) AS ChildCityTransport, " +
-                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + SQLResult + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP  AND (k.IdLOCALITY=1)  AND (k.IdTRANSPORT=2)) AS ChildCityNotTransport, " +
-                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + SQLResult + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP  AND (k.IdLOCALITY=2)) AS ChildVillage, " +
-                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + SQLResult + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP  AND (k.IdLOCALITY=2)  AND (k.IdTRANSPORT=1)) AS ChildVillageTransport, " +
-                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + SQLResult + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP  AND (k.IdLOCALITY=2)  AND (k.IdTRANSPORT=2)) AS ChildVillageNotTransport " +
+                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE  " + SQLWhere + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP) AS ChildAll, " +
+                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + SQLWhere + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP  AND (k.IdLOCALITY=1)) AS ChildCity, " +
+                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + SQLWhere + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP  AND (k.IdLOCALITY=1)  AND (k.IdTRANSPORT=1)) AS ChildCityTransport, " +
+                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + SQLWhere + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP  AND (k.IdLOCALITY=1)  AND (k.IdTRANSPORT=2)) AS ChildCityNotTransport, " +
+                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + SQLWhere + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP  AND (k.IdLOCALITY=2)) AS ChildVillage, " +
+                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + SQLWhere + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP  AND (k.IdLOCALITY=2)  AND (k.IdTRANSPORT=1)) AS ChildVillageTransport, " +
+                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + SQLWhere + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP  AND (k.IdLOCALITY=2)  AND (k.IdTRANSPORT=2)) AS ChildVillageNotTransport " +
                     "FROM tbl_UVZNAME AS uvz WHERE (uvz.KOBL=" + int.Parse(cmbOblUvz.SelectedValue.ToString()) + ") And (uvz.KRAJON=" + int.Parse(cmbRnUvz.SelectedValue.ToString()) + ") " +
                     "ORDER BY uvz.NAME";
                 }
@@ -421,13 +421,13 @@ namespace Report
 
                     SQLParamSelect = "" +
                     " SELECT rn.NAIMENOVAN as RegionUvz, " +
-                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE  " + SQLResult + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN) AS ChildAll, " +
-                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + SQLResult + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN  AND (k.IdLOCALITY=1)) AS ChildCity, " +
-                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + SQLResult + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN  AND (k.IdLOCALITY=1)  AND (k.IdTRANSPORT=1)) AS ChildCityTransport, " +
-                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + SQLResult + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN  AND (k.IdLOCALITY=1)  AND (k.IdTRANSPORT=2)) AS ChildCityNotTransport, " +
-                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + SQLResult + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN  AND (k.IdLOCALITY=2)) AS ChildVillage, " +
-                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + SQLResult + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN  AND (k.IdLOCALITY=2)  AND (k.IdTRANSPORT=1)) AS ChildVillageTransport, " +
-                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + SQLResult + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN  AND (k.IdLOCALITY=2)  AND (k.IdTRANSPORT=2)) AS ChildVillageNotTransport " +
+                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE  " + SQLWhere + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN) AS ChildAll, " +
+                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + SQLWhere + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN  AND (k.IdLOCALITY=1)) AS ChildCity, " +
+                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + SQLWhere + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN  AND (k.IdLOCALITY=1)  AND (k.IdTRANSPORT=1)) AS ChildCityTransport, " +
+                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + SQLWhere + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN  AND (k.IdLOCALITY=1)  AND (k.IdTRANSPORT=2)) AS ChildCityNotTransport, " +
+                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + SQLWhere + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN  AND (k.IdLOCALITY=2)) AS ChildVillage, " +
+                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + SQLWhere + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN  AND (k.IdLOCALITY=2)  AND (k.IdTRANSPORT=1)) AS ChildVillageTransport, " +
+                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + SQLWhere + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN  AND (k.IdLOCALITY=2)  AND (k.IdTRANSPORT=2)) AS ChildVillageNotTransport " +
                     "FROM SOATO AS rn WHERE (rn.OB=" + int.Parse(cmbOblUvz.SelectedValue.ToString()) + " And rn.KRN<>0) " +
                     "ORDER BY rn.OB, rn.KRN, rn.NAIMENOVAN";
                 }

@@ -145,7 +145,7 @@ namespace Report
             // Each filter fragment ends in " AND " so it chains onto the fixed conditions in every
             // subquery. When nothing is selected this stays empty and the report covers all
             // children.
-            string sweh = "";
+            string where = "";
 
             //Проверяем правильность даты
             if (ControlDate(txtDateK.Text) == true)
@@ -157,17 +157,17 @@ namespace Report
 
                 if (cmbSex.SelectedItem != null)
                 {
-                    sweh = sweh + "k.Sex='" + cmbSex.SelectedItem.ToString() + "' AND ";
+                    where = where + "k.Sex='" + cmbSex.SelectedItem.ToString() + "' AND ";
                 }
                 if (cmbOblUvz.SelectedValue != null)
                 {
                     // A SelectedValue that is not an integer throws FormatException here, after
                     // the progress bar is already visible.
-                    sweh = sweh + "k.IdOBL_UVZ=" + int.Parse(cmbOblUvz.SelectedValue.ToString()) + " AND ";
+                    where = where + "k.IdOBL_UVZ=" + int.Parse(cmbOblUvz.SelectedValue.ToString()) + " AND ";
                 }
                 if (cmbRnUvz.SelectedValue != null)
                 {
-                    sweh = sweh + "k.IdRAJON_UVZ=" + int.Parse(cmbRnUvz.SelectedValue.ToString()) + " AND ";
+                    where = where + "k.IdRAJON_UVZ=" + int.Parse(cmbRnUvz.SelectedValue.ToString()) + " AND ";
                 }
 
                 // The bar's Maximum is top-level diagnoses plus sub-diagnoses plus 2. For example,
@@ -183,31 +183,31 @@ namespace Report
                 Manager.Instance.GetReport14DiagnozTotal(parameters,
                     "SELECT dia.NUM as Num, dia.NAME as Diagnoz, " +
                         "(SELECT Count (k.NUM) FROM tbl_KART AS k, tbl_DIA AS td " +
-                        "WHERE " + sweh + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND  (k.CLASS>=1)  AND (k.CLASS<=12)) AS ChildAll," +
+                        "WHERE " + where + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND  (k.CLASS>=1)  AND (k.CLASS<=12)) AS ChildAll," +
                         "(SELECT Count (k.NUM) FROM tbl_KART AS k, tbl_DIA AS td " +
-                        "WHERE " + sweh + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (k.CLASS=1)) AS ChildClass1, " +
+                        "WHERE " + where + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (k.CLASS=1)) AS ChildClass1, " +
                         "(SELECT Count (k.NUM) FROM tbl_KART AS k, tbl_DIA AS td " +
-                        "WHERE " + sweh + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (k.CLASS=2)) AS ChildClass2, " +
+                        "WHERE " + where + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (k.CLASS=2)) AS ChildClass2, " +
                         "(SELECT Count (k.NUM) FROM tbl_KART AS k, tbl_DIA AS td " +
-                        "WHERE " + sweh + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (k.CLASS=3)) AS ChildClass3, " +
+                        "WHERE " + where + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (k.CLASS=3)) AS ChildClass3, " +
                         "(SELECT Count (k.NUM) FROM tbl_KART AS k, tbl_DIA AS td " +
-                        "WHERE " + sweh + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (k.CLASS=4)) AS ChildClass4, " +
+                        "WHERE " + where + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (k.CLASS=4)) AS ChildClass4, " +
                         "(SELECT Count (k.NUM) FROM tbl_KART AS k, tbl_DIA AS td " +
-                        "WHERE " + sweh + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (k.CLASS=5)) AS ChildClass5, " +
+                        "WHERE " + where + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (k.CLASS=5)) AS ChildClass5, " +
                         "(SELECT Count (k.NUM) FROM tbl_KART AS k, tbl_DIA AS td " +
-                        "WHERE " + sweh + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (k.CLASS=6)) AS ChildClass6, " +
+                        "WHERE " + where + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (k.CLASS=6)) AS ChildClass6, " +
                         "(SELECT Count (k.NUM) FROM tbl_KART AS k, tbl_DIA AS td " +
-                        "WHERE " + sweh + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (k.CLASS=7)) AS ChildClass7, " +
+                        "WHERE " + where + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (k.CLASS=7)) AS ChildClass7, " +
                         "(SELECT Count (k.NUM) FROM tbl_KART AS k, tbl_DIA AS td " +
-                        "WHERE " + sweh + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (k.CLASS=8)) AS ChildClass8, " +
+                        "WHERE " + where + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (k.CLASS=8)) AS ChildClass8, " +
                         "(SELECT Count (k.NUM) FROM tbl_KART AS k, tbl_DIA AS td " +
-                        "WHERE " + sweh + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (k.CLASS=9)) AS ChildClass9, " +
+                        "WHERE " + where + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (k.CLASS=9)) AS ChildClass9, " +
                         "(SELECT Count (k.NUM) FROM tbl_KART AS k, tbl_DIA AS td " +
-                        "WHERE " + sweh + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (k.CLASS=10)) AS ChildClass10, " +
+                        "WHERE " + where + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (k.CLASS=10)) AS ChildClass10, " +
                         "(SELECT Count (k.NUM) FROM tbl_KART AS k, tbl_DIA AS td " +
-                        "WHERE " + sweh + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (k.CLASS=11)) AS ChildClass11, " +
+                        "WHERE " + where + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (k.CLASS=11)) AS ChildClass11, " +
                         "(SELECT Count (k.NUM) FROM tbl_KART AS k, tbl_DIA AS td " +
-                        "WHERE " + sweh + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (k.CLASS=12)) AS ChildClass12 " +
+                        "WHERE " + where + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (k.CLASS=12)) AS ChildClass12 " +
                     "FROM DIAGNOZ AS dia WHERE (dia.idSubDIA=0) ORDER BY dia.NUM"
                     );
 
@@ -215,38 +215,38 @@ namespace Report
                 // to grades 1 to 12, the same range as the per-grade columns.
                 Manager.Instance.GetReport14Inv(parameters,
                     "SELECT Count(k.NUM) AS InvChildAll, " +
-                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + sweh + " (k.IdINV<>0) AND (k.CLASS=1)) AS ChildClass1, " +
-                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + sweh + " (k.IdINV<>0) AND (k.CLASS=2)) AS ChildClass2, " +
-                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + sweh + " (k.IdINV<>0) AND (k.CLASS=3)) AS ChildClass3, " +
-                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + sweh + " (k.IdINV<>0) AND (k.CLASS=4)) AS ChildClass4," +
-                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + sweh + " (k.IdINV<>0) AND (k.CLASS=5)) AS ChildClass5, " +
-                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + sweh + " (k.IdINV<>0) AND (k.CLASS=6)) AS ChildClass6, " +
-                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + sweh + " (k.IdINV<>0) AND (k.CLASS=7)) AS ChildClass7, " +
-                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + sweh + " (k.IdINV<>0) AND (k.CLASS=8)) AS ChildClass8, " +
-                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + sweh + " (k.IdINV<>0) AND (k.CLASS=9)) AS ChildClass9, " +
-                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + sweh + " (k.IdINV<>0) AND (k.CLASS=10)) AS ChildClass10, " +
-                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + sweh + " (k.IdINV<>0) AND (k.CLASS=11)) AS ChildClass11, " +
-                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + sweh + " (k.IdINV<>0) AND (k.CLASS=12)) AS ChildClass12 " +
-                    "FROM tbl_KART AS k WHERE " + sweh + " k.IdINV<>0 AND (k.CLASS>=1) AND (k.CLASS<=12)"
+                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + where + " (k.IdINV<>0) AND (k.CLASS=1)) AS ChildClass1, " +
+                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + where + " (k.IdINV<>0) AND (k.CLASS=2)) AS ChildClass2, " +
+                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + where + " (k.IdINV<>0) AND (k.CLASS=3)) AS ChildClass3, " +
+                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + where + " (k.IdINV<>0) AND (k.CLASS=4)) AS ChildClass4," +
+                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + where + " (k.IdINV<>0) AND (k.CLASS=5)) AS ChildClass5, " +
+                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + where + " (k.IdINV<>0) AND (k.CLASS=6)) AS ChildClass6, " +
+                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + where + " (k.IdINV<>0) AND (k.CLASS=7)) AS ChildClass7, " +
+                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + where + " (k.IdINV<>0) AND (k.CLASS=8)) AS ChildClass8, " +
+                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + where + " (k.IdINV<>0) AND (k.CLASS=9)) AS ChildClass9, " +
+                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + where + " (k.IdINV<>0) AND (k.CLASS=10)) AS ChildClass10, " +
+                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + where + " (k.IdINV<>0) AND (k.CLASS=11)) AS ChildClass11, " +
+                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + where + " (k.IdINV<>0) AND (k.CLASS=12)) AS ChildClass12 " +
+                    "FROM tbl_KART AS k WHERE " + where + " k.IdINV<>0 AND (k.CLASS>=1) AND (k.CLASS<=12)"
                     );
 
                 // This call counts all children per grade regardless of diagnosis, with the same
                 // filters applied.
                 Manager.Instance.GetReport14Child(parameters, 
                     "SELECT Count(k.NUM) AS ChildAll, " +
-                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + sweh + "  (k.CLASS=1)) AS ChildClass1, " +
-                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + sweh + "  (k.CLASS=2)) AS ChildClass2, " +
-                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + sweh + "  (k.CLASS=3)) AS ChildClass3, " +
-                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + sweh + "  (k.CLASS=4)) AS ChildClass4," +
-                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + sweh + "  (k.CLASS=5)) AS ChildClass5, " +
-                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + sweh + "  (k.CLASS=6)) AS ChildClass6, " +
-                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + sweh + "  (k.CLASS=7)) AS ChildClass7, " +
-                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + sweh + "  (k.CLASS=8)) AS ChildClass8, " +
-                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + sweh + "  (k.CLASS=9)) AS ChildClass9, " +
-                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + sweh + "  (k.CLASS=10)) AS ChildClass10, " +
-                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + sweh + "  (k.CLASS=11)) AS ChildClass11, " +
-                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + sweh + "  (k.CLASS=12)) AS ChildClass12 " +
-                    "FROM tbl_KART AS k WHERE " + sweh + "  (k.CLASS>=1) AND (k.CLASS<=12)"
+                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + where + "  (k.CLASS=1)) AS ChildClass1, " +
+                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + where + "  (k.CLASS=2)) AS ChildClass2, " +
+                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + where + "  (k.CLASS=3)) AS ChildClass3, " +
+                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + where + "  (k.CLASS=4)) AS ChildClass4," +
+                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + where + "  (k.CLASS=5)) AS ChildClass5, " +
+                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + where + "  (k.CLASS=6)) AS ChildClass6, " +
+                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + where + "  (k.CLASS=7)) AS ChildClass7, " +
+                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + where + "  (k.CLASS=8)) AS ChildClass8, " +
+                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + where + "  (k.CLASS=9)) AS ChildClass9, " +
+                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + where + "  (k.CLASS=10)) AS ChildClass10, " +
+                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + where + "  (k.CLASS=11)) AS ChildClass11, " +
+                    "(Select Count(k.NUM) from  tbl_KART AS k where  " + where + "  (k.CLASS=12)) AS ChildClass12 " +
+                    "FROM tbl_KART AS k WHERE " + where + "  (k.CLASS>=1) AND (k.CLASS<=12)"
                     );
 
                 // @num is not among the parameters built above. Only this call's return value is
@@ -254,31 +254,31 @@ namespace Report
                 report14 = Manager.Instance.GetReport14(parameters,
                     "SELECT dia.idSubDIA as Num, dia.NAME as SubDiagnoz, " +
                         "(SELECT Count (k.NUM) FROM tbl_KART AS k, tbl_DIA AS td " +
-                        "WHERE " + sweh + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (td.idSubDIA=dia.idSubDIA) AND (k.CLASS>=1) AND (k.CLASS<=12)) AS ChildAll, " +
+                        "WHERE " + where + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (td.idSubDIA=dia.idSubDIA) AND (k.CLASS>=1) AND (k.CLASS<=12)) AS ChildAll, " +
                         "(SELECT Count (k.NUM) FROM tbl_KART AS k, tbl_DIA AS td " +
-                        "WHERE " + sweh + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (td.idSubDIA=dia.idSubDIA) AND (k.CLASS=1)) AS ChildClass1, " +
+                        "WHERE " + where + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (td.idSubDIA=dia.idSubDIA) AND (k.CLASS=1)) AS ChildClass1, " +
                         "(SELECT Count (k.NUM) FROM tbl_KART AS k, tbl_DIA AS td " +
-                        "WHERE " + sweh + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (td.idSubDIA=dia.idSubDIA) AND (k.CLASS=2)) AS ChildClass2, " +
+                        "WHERE " + where + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (td.idSubDIA=dia.idSubDIA) AND (k.CLASS=2)) AS ChildClass2, " +
                         "(SELECT Count (k.NUM) FROM tbl_KART AS k, tbl_DIA AS td " +
-                        "WHERE " + sweh + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (td.idSubDIA=dia.idSubDIA) AND (k.CLASS=3)) AS ChildClass3, " +
+                        "WHERE " + where + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (td.idSubDIA=dia.idSubDIA) AND (k.CLASS=3)) AS ChildClass3, " +
                         "(SELECT Count (k.NUM) FROM tbl_KART AS k, tbl_DIA AS td " +
-                        "WHERE " + sweh + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (td.idSubDIA=dia.idSubDIA) AND (k.CLASS=4)) AS ChildClass4, " +
+                        "WHERE " + where + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (td.idSubDIA=dia.idSubDIA) AND (k.CLASS=4)) AS ChildClass4, " +
                         "(SELECT Count (k.NUM) FROM tbl_KART AS k, tbl_DIA AS td " +
-                        "WHERE " + sweh + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (td.idSubDIA=dia.idSubDIA) AND (k.CLASS=5)) AS ChildClass5, " +
+                        "WHERE " + where + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (td.idSubDIA=dia.idSubDIA) AND (k.CLASS=5)) AS ChildClass5, " +
                         "(SELECT Count (k.NUM) FROM tbl_KART AS k, tbl_DIA AS td " +
-                        "WHERE " + sweh + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (td.idSubDIA=dia.idSubDIA) AND (k.CLASS=6)) AS ChildClass6, " +
+                        "WHERE " + where + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (td.idSubDIA=dia.idSubDIA) AND (k.CLASS=6)) AS ChildClass6, " +
                         "(SELECT Count (k.NUM) FROM tbl_KART AS k, tbl_DIA AS td " +
-                        "WHERE " + sweh + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (td.idSubDIA=dia.idSubDIA) AND (k.CLASS=7)) AS ChildClass7, " +
+                        "WHERE " + where + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (td.idSubDIA=dia.idSubDIA) AND (k.CLASS=7)) AS ChildClass7, " +
                         "(SELECT Count (k.NUM) FROM tbl_KART AS k, tbl_DIA AS td " +
-                        "WHERE " + sweh + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (td.idSubDIA=dia.idSubDIA) AND (k.CLASS=8)) AS ChildClass8, " +
+                        "WHERE " + where + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (td.idSubDIA=dia.idSubDIA) AND (k.CLASS=8)) AS ChildClass8, " +
                         "(SELECT Count (k.NUM) FROM tbl_KART AS k, tbl_DIA AS td " +
-                        "WHERE " + sweh + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (td.idSubDIA=dia.idSubDIA) AND (k.CLASS=9)) AS ChildClass9, " +
+                        "WHERE " + where + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (td.idSubDIA=dia.idSubDIA) AND (k.CLASS=9)) AS ChildClass9, " +
                         "(SELECT Count (k.NUM) FROM tbl_KART AS k, tbl_DIA AS td " +
-                        "WHERE " + sweh + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (td.idSubDIA=dia.idSubDIA) AND (k.CLASS=10)) AS ChildClass10, " +
+                        "WHERE " + where + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (td.idSubDIA=dia.idSubDIA) AND (k.CLASS=10)) AS ChildClass10, " +
                         "(SELECT Count (k.NUM) FROM tbl_KART AS k, tbl_DIA AS td " +
-                        "WHERE " + sweh + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (td.idSubDIA=dia.idSubDIA) AND (k.CLASS=11)) AS ChildClass11, " +
+                        "WHERE " + where + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (td.idSubDIA=dia.idSubDIA) AND (k.CLASS=11)) AS ChildClass11, " +
                         "(SELECT Count (k.NUM) FROM tbl_KART AS k, tbl_DIA AS td " +
-                        "WHERE " + sweh + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (td.idSubDIA=dia.idSubDIA) AND (k.CLASS=12)) AS ChildClass12 " +
+                        "WHERE " + where + " k.NUM=td.NUM AND (td.DIA=dia.NUM) AND (td.idSubDIA=dia.idSubDIA) AND (k.CLASS=12)) AS ChildClass12 " +
                     "FROM DIAGNOZ AS dia WHERE (dia.NUM=@num) AND (dia.idSubDIA<>0) ORDER BY dia.idSubDIA"
                     );
 

@@ -215,7 +215,7 @@ namespace Report
 
             // Holds an optional leading filter ending in " AND " so it can sit in front of the
             // fixed conditions, for example "k.Sex='М' AND ". An empty value means no sex filter.
-            String strheck = "";
+            String whereSex = "";
             // Counts the rows the main query will return, with the same FROM and WHERE, and sets
             // the progress bar maximum from it.
             String strsqlControl = "";
@@ -256,7 +256,7 @@ namespace Report
             value = this.cmbSex.SelectedItem;
             // Null when "Все дети" is checked, because ClearCmb sets the index to -1.
             if (value != null)
-                strheck = strheck + "k.Sex='" + value.ToString() + "' AND ";
+                whereSex = whereSex + "k.Sex='" + value.ToString() + "' AND ";
 
             //район учреждения
             value = cmbRnUvz.SelectedValue;
@@ -279,56 +279,56 @@ namespace Report
                 // aliases, so change them together.
                 strsql = "SELECT " +
                     "uvz.NAME as RegionUvz, " +
-                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE  " + strheck + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP) AS ChildAll, " +
-                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + strheck + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP " +
+                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE  " + whereSex + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP) AS ChildAll, " +
+                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + whereSex + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP " +
                     " AND (k.DATE_BORN<=DateAdd('yyyy',-6,[@Date]))) AS ChildYear6All, " +
-                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + strheck + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP " +
+                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + whereSex + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP " +
                     "AND (k.DATE_BORN<=DateAdd('yyyy',-6,[@Date])) AND k.IdINV<>0) AS Year6Inv, " +
 
-                    "(SELECT Count(tu.TUVZ) FROM tbl_KART AS k INNER JOIN tbl_TUVZ AS tu ON k.NUM=tu.NUM WHERE " + strheck + " k.IdOBL_UVZ=uvz.KOBL " +
+                    "(SELECT Count(tu.TUVZ) FROM tbl_KART AS k INNER JOIN tbl_TUVZ AS tu ON k.NUM=tu.NUM WHERE " + whereSex + " k.IdOBL_UVZ=uvz.KOBL " +
                     "And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP AND (k.DATE_BORN<=DateAdd('yyyy',-6,[@Date])) " +
                     " AND (k.IdLEARN_UVZ<>5 AND k.IdLEARN_UVZ<>6 AND k.IdLEARN_UVZ<>7) " +
                     " AND (tu.TUVZ=3)) AS Year6UsualClass, " +
 
-                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE  " + strheck + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP " +
+                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE  " + whereSex + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP " +
                     "AND (k.DATE_BORN<=DateAdd('yyyy',-6,[@Date])) AND k.IdLEARN_UVZ=5) AS Year6SpecClass, " +
 
-                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE  " + strheck + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP " +
+                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE  " + whereSex + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP " +
                     "AND (k.DATE_BORN<=DateAdd('yyyy',-6,[@Date])) AND k.IdLEARN_UVZ=6) AS Year6IntClass, " +
 
-                    "(SELECT Count(tu.TUVZ) FROM tbl_KART AS k INNER JOIN tbl_TUVZ AS tu ON k.NUM=tu.NUM WHERE " + strheck + " k.IdOBL_UVZ=uvz.KOBL " +
+                    "(SELECT Count(tu.TUVZ) FROM tbl_KART AS k INNER JOIN tbl_TUVZ AS tu ON k.NUM=tu.NUM WHERE " + whereSex + " k.IdOBL_UVZ=uvz.KOBL " +
                     "And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP AND (k.DATE_BORN<=DateAdd('yyyy',-6,[@Date])) " +
                     " AND (((tu.TUVZ=2) AND (tu.idVid=4)) OR ((tu.TUVZ=2) AND (tu.idVid=5)) OR ((tu.TUVZ=2) AND (tu.idVid=6)) OR ((tu.TUVZ=2) AND (tu.idVid=7)))) AS Year6SpecSchool, " +
 
                     "(SELECT Count(tu.TUVZ) FROM tbl_KART AS k INNER JOIN tbl_TUVZ AS tu " +
-                    "ON k.NUM=tu.NUM WHERE " + strheck + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP " +
+                    "ON k.NUM=tu.NUM WHERE " + whereSex + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP " +
                     "AND (k.DATE_BORN<=DateAdd('yyyy',-6,[@Date])) " +
                     " AND ((tu.TUVZ=8) OR (tu.TUVZ=9) OR (tu.TUVZ=10))) AS Year6PtuzSsuzVuz, " +
 
-                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + strheck + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP " +
+                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + whereSex + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP " +
                     "AND (k.DATE_BORN<=DateAdd('yyyy',-6,[@Date])) AND ((k.IdLEARN_UVZ=3) OR (k.IdLEARN_UVZ=7) OR (k.IdLEARN_UVZ=8) OR (k.IdLEARN_CKRO=1) OR (k.IdLEARN_CKRO=2))) AS Year6Dom, " +
 
                     "(SELECT Count(tu.TUVZ) FROM tbl_KART AS k INNER JOIN tbl_TUVZ AS tu " +
-                    "ON k.NUM=tu.NUM WHERE " + strheck + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP " +
+                    "ON k.NUM=tu.NUM WHERE " + whereSex + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP " +
                     "AND (k.DATE_BORN<=DateAdd('yyyy',-6,[@Date]))" +
                     " AND (((tu.TUVZ=5) AND (tu.idVid=2)) OR ((tu.TUVZ=15) AND (tu.idVid=1)) " +
                     " OR ((tu.TUVZ=16) AND (tu.idVid=1)))) AS Year6DetDom, " +
 
-                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + strheck + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP " +
+                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + whereSex + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP " +
                     "AND (k.DATE_BORN<=DateAdd('yyyy',-6,[@Date])) AND ((k.IdLEARN_UVZ=4) OR (k.IdLEARN_UVZ=9))) AS Year6Kpp, " +
 
                     "(SELECT Count(tu.TUVZ) FROM tbl_KART AS k INNER JOIN tbl_TUVZ AS tu " +
-                    "ON k.NUM=tu.NUM WHERE " + strheck + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP " +
+                    "ON k.NUM=tu.NUM WHERE " + whereSex + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP " +
                     "AND (k.DATE_BORN<=DateAdd('yyyy',-6,[@Date])) " +
                     " AND ((tu.TUVZ=2) AND (tu.idVid=8))) AS Year6CKRO, " +
 
                     "(SELECT Count(tu.TUVZ) FROM tbl_KART AS k INNER JOIN tbl_TUVZ AS tu " +
-                    "ON k.NUM=tu.NUM WHERE " + strheck + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP " +
+                    "ON k.NUM=tu.NUM WHERE " + whereSex + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP " +
                     "AND (k.DATE_BORN<=DateAdd('yyyy',-6,[@Date])) " +
                     " AND (((tu.TUVZ=17) AND (tu.idVid=1)) OR ((tu.TUVZ=17) AND (tu.idVid=2)))) AS Year6NoLearn, " +
 
                     " (SELECT Count(tu.TUVZ) FROM tbl_KART AS k INNER JOIN tbl_TUVZ AS tu " +
-                    "ON k.NUM=tu.NUM WHERE " + strheck + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP " +
+                    "ON k.NUM=tu.NUM WHERE " + whereSex + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP " +
                     "AND (k.DATE_BORN<=DateAdd('yyyy',-6,[@Date])) " +
                     " AND ((tu.TUVZ=1) OR ((tu.TUVZ=2) AND (tu.idVid=2)))) AS Year6Ddu " +
 
@@ -345,56 +345,56 @@ namespace Report
                 // only on region and district, not on institution.
                 strsql = "SELECT " +
                     "rn.NAIMENOVAN as RegionUvz, " +
-                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE  " + strheck + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN) AS ChildAll, " +
-                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + strheck + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN " +
+                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE  " + whereSex + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN) AS ChildAll, " +
+                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + whereSex + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN " +
                     " AND (k.DATE_BORN<=DateAdd('yyyy',-6,[@Date]))) AS ChildYear6All, " +
-                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + strheck + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN " +
+                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + whereSex + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN " +
                     "AND (k.DATE_BORN<=DateAdd('yyyy',-6,[@Date])) AND k.IdINV<>0) AS Year6Inv, " +
 
-                    "(SELECT Count(tu.TUVZ) FROM tbl_KART AS k INNER JOIN tbl_TUVZ AS tu ON k.NUM=tu.NUM WHERE " + strheck + " k.IdOBL_UVZ=rn.OB " +
+                    "(SELECT Count(tu.TUVZ) FROM tbl_KART AS k INNER JOIN tbl_TUVZ AS tu ON k.NUM=tu.NUM WHERE " + whereSex + " k.IdOBL_UVZ=rn.OB " +
                     "And k.IdRAJON_UVZ=rn.KRN AND (k.DATE_BORN<=DateAdd('yyyy',-6,[@Date])) " +
                     " AND (k.IdLEARN_UVZ<>5 AND k.IdLEARN_UVZ<>6 AND k.IdLEARN_UVZ<>7) " +
                     " AND (tu.TUVZ=3)) AS Year6UsualClass, " +
 
-                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE  " + strheck + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN " +
+                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE  " + whereSex + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN " +
                     "AND (k.DATE_BORN<=DateAdd('yyyy',-6,[@Date])) AND k.IdLEARN_UVZ=5) AS Year6SpecClass, " +
 
-                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE  " + strheck + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN " +
+                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE  " + whereSex + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN " +
                     "AND (k.DATE_BORN<=DateAdd('yyyy',-6,[@Date])) AND k.IdLEARN_UVZ=6) AS Year6IntClass, " +
 
-                    "(SELECT Count(tu.TUVZ) FROM tbl_KART AS k INNER JOIN tbl_TUVZ AS tu ON k.NUM=tu.NUM WHERE " + strheck + " k.IdOBL_UVZ=rn.OB " +
+                    "(SELECT Count(tu.TUVZ) FROM tbl_KART AS k INNER JOIN tbl_TUVZ AS tu ON k.NUM=tu.NUM WHERE " + whereSex + " k.IdOBL_UVZ=rn.OB " +
                     "And k.IdRAJON_UVZ=rn.KRN AND (k.DATE_BORN<=DateAdd('yyyy',-6,[@Date])) " +
                     " AND (((tu.TUVZ=2) AND (tu.idVid=4)) OR ((tu.TUVZ=2) AND (tu.idVid=5)) OR ((tu.TUVZ=2) AND (tu.idVid=6)) OR ((tu.TUVZ=2) AND (tu.idVid=7)))) AS Year6SpecSchool, " +
 
                     "(SELECT Count(tu.TUVZ) FROM tbl_KART AS k INNER JOIN tbl_TUVZ AS tu " +
-                    "ON k.NUM=tu.NUM WHERE " + strheck + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN " +
+                    "ON k.NUM=tu.NUM WHERE " + whereSex + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN " +
                     "AND (k.DATE_BORN<=DateAdd('yyyy',-6,[@Date])) " +
                     " AND ((tu.TUVZ=8) OR (tu.TUVZ=9) OR (tu.TUVZ=10))) AS Year6PtuzSsuzVuz, " +
 
-                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + strheck + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN " +
+                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + whereSex + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN " +
                     "AND (k.DATE_BORN<=DateAdd('yyyy',-6,[@Date])) AND ((k.IdLEARN_UVZ=3) OR (k.IdLEARN_UVZ=7) OR (k.IdLEARN_UVZ=8) OR (k.IdLEARN_CKRO=1) OR (k.IdLEARN_CKRO=2))) AS Year6Dom, " +
 
                     "(SELECT Count(tu.TUVZ) FROM tbl_KART AS k INNER JOIN tbl_TUVZ AS tu " +
-                    "ON k.NUM=tu.NUM WHERE " + strheck + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN " +
+                    "ON k.NUM=tu.NUM WHERE " + whereSex + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN " +
                     "AND (k.DATE_BORN<=DateAdd('yyyy',-6,[@Date]))" +
                     " AND (((tu.TUVZ=5) AND (tu.idVid=2)) OR ((tu.TUVZ=15) AND (tu.idVid=1)) " +
                     " OR ((tu.TUVZ=16) AND (tu.idVid=1)))) AS Year6DetDom, " +
 
-                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + strheck + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN " +
+                    "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + whereSex + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN " +
                     "AND (k.DATE_BORN<=DateAdd('yyyy',-6,[@Date])) AND ((k.IdLEARN_UVZ=4) OR (k.IdLEARN_UVZ=9))) AS Year6Kpp, " +
 
                     "(SELECT Count(tu.TUVZ) FROM tbl_KART AS k INNER JOIN tbl_TUVZ AS tu " +
-                    "ON k.NUM=tu.NUM WHERE " + strheck + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN " +
+                    "ON k.NUM=tu.NUM WHERE " + whereSex + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN " +
                     "AND (k.DATE_BORN<=DateAdd('yyyy',-6,[@Date])) " +
                     " AND ((tu.TUVZ=2) AND (tu.idVid=8))) AS Year6CKRO, " +
 
                     "(SELECT Count(tu.TUVZ) FROM tbl_KART AS k INNER JOIN tbl_TUVZ AS tu " +
-                    "ON k.NUM=tu.NUM WHERE " + strheck + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN " +
+                    "ON k.NUM=tu.NUM WHERE " + whereSex + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN " +
                     "AND (k.DATE_BORN<=DateAdd('yyyy',-6,[@Date])) " +
                     " AND (((tu.TUVZ=17) AND (tu.idVid=1)) OR ((tu.TUVZ=17) AND (tu.idVid=2)))) AS Year6NoLearn, " +
 
                     " (SELECT Count(tu.TUVZ) FROM tbl_KART AS k INNER JOIN tbl_TUVZ AS tu " +
-                    "ON k.NUM=tu.NUM WHERE " + strheck + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN " +
+                    "ON k.NUM=tu.NUM WHERE " + whereSex + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN " +
                     "AND (k.DATE_BORN<=DateAdd('yyyy',-6,[@Date])) " +
                     " AND ((tu.TUVZ=1) OR ((tu.TUVZ=2) AND (tu.idVid=2)))) AS Year6Ddu " +
 
