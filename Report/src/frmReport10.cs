@@ -172,9 +172,9 @@ namespace Report
             string subKart = "";
             string sqlCount = "";
 
-            string sqlString1 = "";
-            string sqlString2 = "";
-            string sqlString3 = "";
+            string sqlSelect = "";
+            string sqlFrom = "";
+            string sqlOrder = "";
             string path;
 
             if ((ControlDate(this.txtDateK.Text)) &&
@@ -198,7 +198,7 @@ namespace Report
 
                     // Per-institution rows for one district. Both branches return the same column
                     // list and differ only in the row source and its join keys.
-                    sqlString1 = "SELECT uvz.NAME as RegionUvz, " +
+                    sqlSelect = "SELECT uvz.NAME as RegionUvz, " +
                         "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE  " + subKart +
                         " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP) AS ChildAll, " +
 
@@ -243,21 +243,21 @@ namespace Report
                         " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP " +
                         " AND (k.IdCARE=3)) AS ChildStateOpeka ";
 
-                    sqlString2 = "FROM tbl_UVZNAME AS uvz WHERE (uvz.KOBL=" + int.Parse(cmbOblUvz.SelectedValue.ToString()) +
+                    sqlFrom = "FROM tbl_UVZNAME AS uvz WHERE (uvz.KOBL=" + int.Parse(cmbOblUvz.SelectedValue.ToString()) +
                         ") And (uvz.KRAJON=" + int.Parse(cmbRnUvz.SelectedValue.ToString()) + ") ";
 
-                    sqlString3 = "ORDER BY uvz.NAME";
+                    sqlOrder = "ORDER BY uvz.NAME";
                 }
                 else
                 {
-                    // Rows with KRN 0 are excluded here and in sqlString2 alike, so the count
+                    // Rows with KRN 0 are excluded here and in sqlFrom alike, so the count
                     // matches the report rows.
                     sqlCount = "SELECT Count (rn.KRN) FROM SOATO AS rn " +
                         "WHERE (rn.OB=" + int.Parse(cmbOblUvz.SelectedValue.ToString()) + " And rn.KRN<>0)";
 
                     // Per-district rows for the whole region. Each district row is matched to
                     // cards on region and district only, not on institution.
-                    sqlString1 = "SELECT rn.NAIMENOVAN as RegionUvz, " +
+                    sqlSelect = "SELECT rn.NAIMENOVAN as RegionUvz, " +
                         "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE  " + subKart +
                         " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN) AS ChildAll, " +
 
@@ -302,18 +302,18 @@ namespace Report
                         " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN " +
                         " AND (k.IdCARE=3)) AS ChildStateOpeka ";
 
-                    sqlString2 = "FROM SOATO AS rn WHERE (rn.OB=" + int.Parse(cmbOblUvz.SelectedValue.ToString()) +
+                    sqlFrom = "FROM SOATO AS rn WHERE (rn.OB=" + int.Parse(cmbOblUvz.SelectedValue.ToString()) +
                         " And rn.KRN<>0) ";
 
-                    sqlString3 = "ORDER BY rn.OB, rn.KRN, rn.NAIMENOVAN";
+                    sqlOrder = "ORDER BY rn.OB, rn.KRN, rn.NAIMENOVAN";
                 }
 
-                // The count uses the same region/district filter as sqlString2, so the bar's
-                // Maximum equals the number of report rows. Keep sqlCount and sqlString2 in
+                // The count uses the same region/district filter as sqlFrom, so the bar's
+                // Maximum equals the number of report rows. Keep sqlCount and sqlFrom in
                 // step when either filter changes.
                 prgBar.Maximum = ManagerQuery.Instance.Select(sqlCount);
 
-                report10 = Manager.Instance.GetReport10(parameters, sqlString1 + sqlString2 + sqlString3);
+                report10 = Manager.Instance.GetReport10(parameters, sqlSelect + sqlFrom + sqlOrder);
 
                 report10.DateK = this.txtDateK.Text;
                 // RnUvz is empty when no district is selected.

@@ -392,9 +392,9 @@ namespace Report
         /// </summary>
         private void btnPrint_Click(object sender, EventArgs e)
         {
-            string strSql = "";
-            string strSql2 = "";
-            string strSql3 = "";
+            string whereSex = "";
+            string sql = "";
+            string sqlCount = "";
            
             if (ControlDate(txtDateK.Text) && CheckField(cmbOblUvz.SelectedValue))
             {
@@ -406,68 +406,68 @@ namespace Report
                 {
                     // The sex filter ends in " AND " because it is placed directly before the join
                     // conditions in every subquery. It stays empty when no sex is selected.
-                    strSql += "k.Sex='" + cmbSex.SelectedItem.ToString() + "' AND ";
+                    whereSex += "k.Sex='" + cmbSex.SelectedItem.ToString() + "' AND ";
                 }
 
                 if (cmbRnUvz.SelectedValue != null)
                 {
-                    // This uses the same FROM and WHERE as strSql2, so it counts the rows the
+                    // This uses the same FROM and WHERE as sql, so it counts the rows the
                     // report will have. That count becomes the progress bar's maximum.
-                    strSql3="SELECT Count (uvz.NNP) FROM tbl_UVZNAME AS uvz WHERE (uvz.KOBL=" + int.Parse(cmbOblUvz.SelectedValue.ToString()) + ") And (uvz.KRAJON=" + int.Parse(cmbRnUvz.SelectedValue.ToString()) + ")";
+                    sqlCount="SELECT Count (uvz.NNP) FROM tbl_UVZNAME AS uvz WHERE (uvz.KOBL=" + int.Parse(cmbOblUvz.SelectedValue.ToString()) + ") And (uvz.KRAJON=" + int.Parse(cmbRnUvz.SelectedValue.ToString()) + ")";
 
                     // The seven Year* columns split birth dates into 0–2, 3, 4–5, 6, 7–8, 9–17 and
                     // 18+ years as of @Date. Each boundary is ">" on one side and "<=" on the
                     // other, so a date falls in at most one band. For @Date 15.09.2024, Year3
                     // counts births after 15.09.2020 up to and including 15.09.2021.
-                    strSql2 = "SELECT uvz.NAME as RegionUvz, (SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " +
-                        strSql + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP) AS ChildAll, " +
-                        "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + strSql +
+                    sql = "SELECT uvz.NAME as RegionUvz, (SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " +
+                        whereSex + " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP) AS ChildAll, " +
+                        "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + whereSex +
                         " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP And ((k.DATE_BORN)>DateAdd('yyyy',-3,[@Date]))) AS Year02, (SELECT Count(k.NUM) FROM " +
-                        "tbl_KART AS k WHERE " + strSql + 
+                        "tbl_KART AS k WHERE " + whereSex + 
                         " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP And ((k.DATE_BORN)<=DateAdd('yyyy',-3,[@Date])) AND ((k.DATE_BORN)>DateAdd('yyyy',-4,[@Date]))) AS Year3, (SELECT Count(k.NUM) FROM " +
-                        "tbl_KART AS k WHERE " + strSql +
+                        "tbl_KART AS k WHERE " + whereSex +
                         " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP And ((k.DATE_BORN)<=DateAdd('yyyy',-4,[@Date])) AND ((k.DATE_BORN)>DateAdd('yyyy',-6,[@Date]))) AS Year45, (SELECT Count(k.NUM) FROM " +
-                        "tbl_KART AS k WHERE " + strSql +
+                        "tbl_KART AS k WHERE " + whereSex +
                         " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP And ((k.DATE_BORN)<=DateAdd('yyyy',-6,[@Date])) AND ((k.DATE_BORN)>DateAdd('yyyy',-7,[@Date]))) AS Year6, (SELECT Count(k.NUM) FROM " +
-                        "tbl_KART AS k WHERE " + strSql +
+                        "tbl_KART AS k WHERE " + whereSex +
                         " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP And ((k.DATE_BORN)<=DateAdd('yyyy',-7,[@Date])) AND ((k.DATE_BORN)>DateAdd('yyyy',-9,[@Date]))) AS Year78, (SELECT Count(k.NUM) FROM " +
-                        "tbl_KART AS k WHERE " + strSql +
+                        "tbl_KART AS k WHERE " + whereSex +
                         " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP And ((k.DATE_BORN)<=DateAdd('yyyy',-9,[@Date])) AND ((k.DATE_BORN)>DateAdd('yyyy',-18,[@Date]))) AS Year917, (SELECT Count(k.NUM) FROM " +
-                        "tbl_KART AS k WHERE " + strSql +
+                        "tbl_KART AS k WHERE " + whereSex +
                         " k.IdOBL_UVZ=uvz.KOBL And k.IdRAJON_UVZ=uvz.KRAJON And k.NUVZ=uvz.NNP And ((k.DATE_BORN)<=DateAdd('yyyy',-18,[@Date]))) AS Year18 " +
                         "FROM tbl_UVZNAME AS uvz WHERE (uvz.KOBL=" + int.Parse(cmbOblUvz.SelectedValue.ToString()) +
                         ") And (uvz.KRAJON=" + int.Parse(cmbRnUvz.SelectedValue.ToString()) + ") ORDER BY uvz.NAME";
                 }
                 else
                 {
-                    // KRN<>0 is kept here and in strSql2 so that both queries select the same
+                    // KRN<>0 is kept here and in sql so that both queries select the same
                     // districts.
-                    strSql3 = "SELECT Count (rn.KRN) FROM SOATO AS rn WHERE (rn.OB=" + int.Parse(cmbOblUvz.SelectedValue.ToString()) + " And rn.KRN<>0)";
+                    sqlCount = "SELECT Count (rn.KRN) FROM SOATO AS rn WHERE (rn.OB=" + int.Parse(cmbOblUvz.SelectedValue.ToString()) + " And rn.KRN<>0)";
 
 
-                    strSql2 = "SELECT rn.NAIMENOVAN as RegionUvz, (SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " +
-                        strSql + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN) AS ChildAll, " +
-                        "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + strSql +
+                    sql = "SELECT rn.NAIMENOVAN as RegionUvz, (SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " +
+                        whereSex + " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN) AS ChildAll, " +
+                        "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + whereSex +
                         " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN And ((k.DATE_BORN)>DateAdd('yyyy',-3,[@Date]))) AS Year02, (SELECT Count(k.NUM) FROM " +
-                        "tbl_KART AS k WHERE " + strSql +
+                        "tbl_KART AS k WHERE " + whereSex +
                         " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN And ((k.DATE_BORN)<=DateAdd('yyyy',-3,[@Date])) AND ((k.DATE_BORN)>DateAdd('yyyy',-4,[@Date]))) AS Year3, (SELECT Count(k.NUM) FROM " +
-                        "tbl_KART AS k WHERE " + strSql +
+                        "tbl_KART AS k WHERE " + whereSex +
                         " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN And ((k.DATE_BORN)<=DateAdd('yyyy',-4,[@Date])) AND ((k.DATE_BORN)>DateAdd('yyyy',-6,[@Date]))) AS Year45, (SELECT Count(k.NUM) FROM " +
-                        "tbl_KART AS k WHERE " + strSql +
+                        "tbl_KART AS k WHERE " + whereSex +
                         " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN And ((k.DATE_BORN)<=DateAdd('yyyy',-6,[@Date])) AND ((k.DATE_BORN)>DateAdd('yyyy',-7,[@Date]))) AS Year6, (SELECT Count(k.NUM) FROM " +
-                        "tbl_KART AS k WHERE " + strSql +
+                        "tbl_KART AS k WHERE " + whereSex +
                         " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN And ((k.DATE_BORN)<=DateAdd('yyyy',-7,[@Date])) AND ((k.DATE_BORN)>DateAdd('yyyy',-9,[@Date]))) AS Year78, (SELECT Count(k.NUM) FROM " +
-                        "tbl_KART AS k WHERE " + strSql +
+                        "tbl_KART AS k WHERE " + whereSex +
                         " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN And ((k.DATE_BORN)<=DateAdd('yyyy',-9,[@Date])) AND ((k.DATE_BORN)>DateAdd('yyyy',-18,[@Date]))) AS Year917, (SELECT Count(k.NUM) FROM " +
-                        "tbl_KART AS k WHERE " + strSql +
+                        "tbl_KART AS k WHERE " + whereSex +
                         " k.IdOBL_UVZ=rn.OB And k.IdRAJON_UVZ=rn.KRN And ((k.DATE_BORN)<=DateAdd('yyyy',-18,[@Date]))) AS Year18 " +
                         "FROM SOATO AS rn WHERE (rn.OB=" + int.Parse(cmbOblUvz.SelectedValue.ToString()) +
                         " And rn.KRN<>0) ORDER BY rn.OB, rn.KRN, rn.NAIMENOVAN";
                 }
                 // PerformStep stops at Maximum, so extra steps leave the bar full.
-                prgBar.Maximum = ManagerQuery.Instance.Select(strSql3);
+                prgBar.Maximum = ManagerQuery.Instance.Select(sqlCount);
 
-                report2 = Manager.Instance.GetReport2(parameters, strSql2);
+                report2 = Manager.Instance.GetReport2(parameters, sql);
                 report2.DateK = txtDateK.Text;
                 // An empty string stands for "all children" when no sex is selected.
                 report2.Sex = cmbSex.SelectedItem != null ? cmbSex.SelectedItem.ToString() : "";
