@@ -108,7 +108,7 @@ namespace Report
 
         private void btnPrint_Click(object sender, EventArgs e)
         {
-            string sPar = "";
+            string whereSex = "";
 
             if (ControlDate(txtDateK.Text))
             {
@@ -122,9 +122,9 @@ namespace Report
                 parameters = new List<paramItems>();
                 parameters.Add(new paramItems("@Date", txtDateK.Text));
 
-                // sPar ends in " AND " so it can sit in front of each subquery's region condition;
+                // whereSex ends in " AND " so it can sit in front of each subquery's region condition;
                 // it stays empty when no sex is selected.
-                if (cmbSex.SelectedItem != null) { sPar += "k.Sex='" + cmbSex.SelectedItem.ToString() + "' AND "; }
+                if (cmbSex.SelectedItem != null) { whereSex += "k.Sex='" + cmbSex.SelectedItem.ToString() + "' AND "; }
 
                 // A child counts as under six only if born strictly after the date six years
                 // before @Date, so a child born exactly six years earlier is excluded. Subqueries
@@ -133,43 +133,43 @@ namespace Report
                 report4 = Manager.Instance.GetReport4(parameters, "SELECT "
                                         + "obl.NAIMENOVAN AS OblUvz, "
                     #region Все дети
-                                        + "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE  " + sPar + " k.IdOBL_UVZ=obl.OB) AS ChildAll, "
+                                        + "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE  " + whereSex + " k.IdOBL_UVZ=obl.OB) AS ChildAll, "
                     #endregion
                     #region Все дети до 6 лет
-                                        + "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE  " + sPar + " k.IdOBL_UVZ=obl.OB AND (k.DATE_BORN>DateAdd('yyyy',-6,[@Date]))) AS ChildYear06All, "
+                                        + "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE  " + whereSex + " k.IdOBL_UVZ=obl.OB AND (k.DATE_BORN>DateAdd('yyyy',-6,[@Date]))) AS ChildYear06All, "
                     #endregion
                     #region до 6 лет Инвалиды
-                                        + "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE  " + sPar + " k.IdOBL_UVZ=obl.OB AND (k.DATE_BORN>DateAdd('yyyy',-6,[@Date])) AND k.IdINV<>0) AS Year06Inv, "
+                                        + "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE  " + whereSex + " k.IdOBL_UVZ=obl.OB AND (k.DATE_BORN>DateAdd('yyyy',-6,[@Date])) AND k.IdINV<>0) AS Year06Inv, "
                     #endregion
                     #region до 6 лет групповые дошкольные
-                                        + "(SELECT Count(tu.TUVZ) FROM tbl_KART AS k INNER JOIN tbl_TUVZ AS tu ON k.NUM=tu.NUM WHERE " + sPar + " k.IdOBL_UVZ=obl.OB AND ((k.IdLEARN_UVZ<>1) And (k.IdLEARN_UVZ<>2) And (k.IdLEARN_UVZ<>3)) AND (k.DATE_BORN>DateAdd('yyyy',-6,[@Date])) AND (tu.TUVZ=1)) AS Year06GrDu, "
+                                        + "(SELECT Count(tu.TUVZ) FROM tbl_KART AS k INNER JOIN tbl_TUVZ AS tu ON k.NUM=tu.NUM WHERE " + whereSex + " k.IdOBL_UVZ=obl.OB AND ((k.IdLEARN_UVZ<>1) And (k.IdLEARN_UVZ<>2) And (k.IdLEARN_UVZ<>3)) AND (k.DATE_BORN>DateAdd('yyyy',-6,[@Date])) AND (tu.TUVZ=1)) AS Year06GrDu, "
                     #endregion
                     #region до 6 лет Специальные, группы, в них
-                                        + "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE  " + sPar + " k.IdOBL_UVZ=obl.OB AND (k.DATE_BORN>DateAdd('yyyy',-6,[@Date])) AND k.IdLEARN_UVZ=1) AS Year06SpecGrDu, "
+                                        + "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE  " + whereSex + " k.IdOBL_UVZ=obl.OB AND (k.DATE_BORN>DateAdd('yyyy',-6,[@Date])) AND k.IdLEARN_UVZ=1) AS Year06SpecGrDu, "
                     #endregion
                     #region до 6 лет Интегрированные, группы, в них
-                                        + "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE  " + sPar + " k.IdOBL_UVZ=obl.OB AND (k.DATE_BORN>DateAdd('yyyy',-6,[@Date])) AND k.IdLEARN_UVZ=2) AS Year06IntGrDu, "
+                                        + "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE  " + whereSex + " k.IdOBL_UVZ=obl.OB AND (k.DATE_BORN>DateAdd('yyyy',-6,[@Date])) AND k.IdLEARN_UVZ=2) AS Year06IntGrDu, "
                     #endregion
                     #region до 6 лет Специальные дошкольные
-                                        + "(SELECT Count(tu.TUVZ) FROM tbl_KART AS k INNER JOIN tbl_TUVZ AS tu ON k.NUM=tu.NUM WHERE " + sPar + " k.IdOBL_UVZ=obl.OB AND (k.DATE_BORN>DateAdd('yyyy',-6,[@Date]))  AND ((tu.TUVZ=2) AND (tu.idVid=2))) AS Year06SpecDu, "
+                                        + "(SELECT Count(tu.TUVZ) FROM tbl_KART AS k INNER JOIN tbl_TUVZ AS tu ON k.NUM=tu.NUM WHERE " + whereSex + " k.IdOBL_UVZ=obl.OB AND (k.DATE_BORN>DateAdd('yyyy',-6,[@Date]))  AND ((tu.TUVZ=2) AND (tu.idVid=2))) AS Year06SpecDu, "
                     #endregion
                     #region до 6 лет Детские дома
-                                        + "(SELECT Count(tu.TUVZ) FROM tbl_KART AS k INNER JOIN tbl_TUVZ AS tu ON k.NUM=tu.NUM WHERE " + sPar + " k.IdOBL_UVZ=obl.OB AND (k.DATE_BORN>DateAdd('yyyy',-6,[@Date]))  AND (((tu.TUVZ=5) AND (tu.idVid=2)) OR ((tu.TUVZ=15) AND (tu.idVid=1))  OR ((tu.TUVZ=16) AND (tu.idVid=1)))) AS Year06DetDom, "
+                                        + "(SELECT Count(tu.TUVZ) FROM tbl_KART AS k INNER JOIN tbl_TUVZ AS tu ON k.NUM=tu.NUM WHERE " + whereSex + " k.IdOBL_UVZ=obl.OB AND (k.DATE_BORN>DateAdd('yyyy',-6,[@Date]))  AND (((tu.TUVZ=5) AND (tu.idVid=2)) OR ((tu.TUVZ=15) AND (tu.idVid=1))  OR ((tu.TUVZ=16) AND (tu.idVid=1)))) AS Year06DetDom, "
                     #endregion
                     #region до 6 лет Клинико-педагогическая помощь (в центрах коррекции развития)
-                                        + "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + sPar + " k.IdOBL_UVZ=obl.OB AND (k.DATE_BORN>DateAdd('yyyy',-6,[@Date])) AND ((k.IdLEARN_UVZ=4) OR (k.IdLEARN_UVZ=9))) AS Year06Kpp, "
+                                        + "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + whereSex + " k.IdOBL_UVZ=obl.OB AND (k.DATE_BORN>DateAdd('yyyy',-6,[@Date])) AND ((k.IdLEARN_UVZ=4) OR (k.IdLEARN_UVZ=9))) AS Year06Kpp, "
                     #endregion
                     #region до 6 лет Специальные дошкольные (ЦКРО)
-                                        + "(SELECT Count(tu.TUVZ) FROM tbl_KART AS k INNER JOIN tbl_TUVZ AS tu ON k.NUM=tu.NUM WHERE " + sPar + " k.IdOBL_UVZ=obl.OB AND (k.DATE_BORN>DateAdd('yyyy',-6,[@Date]))  AND ((tu.TUVZ=2) AND (tu.idVid=8))) AS Year06CKRO, "
+                                        + "(SELECT Count(tu.TUVZ) FROM tbl_KART AS k INNER JOIN tbl_TUVZ AS tu ON k.NUM=tu.NUM WHERE " + whereSex + " k.IdOBL_UVZ=obl.OB AND (k.DATE_BORN>DateAdd('yyyy',-6,[@Date]))  AND ((tu.TUVZ=2) AND (tu.idVid=8))) AS Year06CKRO, "
                     #endregion
                     #region до 6 лет Обучаемые на дому (по месту проживания) всего 
-                                        + "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + sPar + " k.IdOBL_UVZ=obl.OB AND (k.DATE_BORN>DateAdd('yyyy',-6,[@Date])) AND ((k.IdLEARN_UVZ=3) OR (k.IdLEARN_UVZ=7) OR (k.IdLEARN_UVZ=8) OR (k.IdLEARN_CKRO=1) OR (k.IdLEARN_CKRO=2))) AS Year06Dom, "
+                                        + "(SELECT Count(k.NUM) FROM tbl_KART AS k WHERE " + whereSex + " k.IdOBL_UVZ=obl.OB AND (k.DATE_BORN>DateAdd('yyyy',-6,[@Date])) AND ((k.IdLEARN_UVZ=3) OR (k.IdLEARN_UVZ=7) OR (k.IdLEARN_UVZ=8) OR (k.IdLEARN_CKRO=1) OR (k.IdLEARN_CKRO=2))) AS Year06Dom, "
                     #endregion
                     #region до 6 лет не посещают занятия
-                                        + "(SELECT Count(tu.TUVZ) FROM tbl_KART AS k INNER JOIN tbl_TUVZ AS tu ON k.NUM=tu.NUM WHERE " + sPar + " k.IdOBL_UVZ=obl.OB AND (k.DATE_BORN>DateAdd('yyyy',-6,[@Date]))  AND (((tu.TUVZ=17) AND (tu.idVid=1)) OR ((tu.TUVZ=17) AND (tu.idVid=2)))) AS Year06NoLearn, "
+                                        + "(SELECT Count(tu.TUVZ) FROM tbl_KART AS k INNER JOIN tbl_TUVZ AS tu ON k.NUM=tu.NUM WHERE " + whereSex + " k.IdOBL_UVZ=obl.OB AND (k.DATE_BORN>DateAdd('yyyy',-6,[@Date]))  AND (((tu.TUVZ=17) AND (tu.idVid=1)) OR ((tu.TUVZ=17) AND (tu.idVid=2)))) AS Year06NoLearn, "
                     #endregion
                     #region до 6 лет посещающие специальные школы
-                                        + "(SELECT Count(tu.TUVZ) FROM tbl_KART AS k INNER JOIN tbl_TUVZ AS tu ON k.NUM=tu.NUM WHERE " + sPar + " k.IdOBL_UVZ=obl.OB AND (k.DATE_BORN>DateAdd('yyyy',-6,[@Date]))  AND ((tu.TUVZ=3) OR ((tu.TUVZ=2) AND (tu.idVid=4)) OR ((tu.TUVZ=2) AND (tu.idVid=5)) OR ((tu.TUVZ=2) AND (tu.idVid=6)) OR ((tu.TUVZ=2) AND (tu.idVid=7)))) AS Year06School "
+                                        + "(SELECT Count(tu.TUVZ) FROM tbl_KART AS k INNER JOIN tbl_TUVZ AS tu ON k.NUM=tu.NUM WHERE " + whereSex + " k.IdOBL_UVZ=obl.OB AND (k.DATE_BORN>DateAdd('yyyy',-6,[@Date]))  AND ((tu.TUVZ=3) OR ((tu.TUVZ=2) AND (tu.idVid=4)) OR ((tu.TUVZ=2) AND (tu.idVid=5)) OR ((tu.TUVZ=2) AND (tu.idVid=6)) OR ((tu.TUVZ=2) AND (tu.idVid=7)))) AS Year06School "
                     #endregion
                                         + "FROM "+ Util.NSoato +" AS obl WHERE (obl.KRN=0) and (obl.OB<40)");
                 
