@@ -246,11 +246,11 @@ namespace Search
             listView1.ItemSelectionChanged += new System.Windows.Forms.ListViewItemSelectionChangedEventHandler(listView1_ItemSelectionChanged);
 
             // 
-            // btnMinus
+            // btnPlus
             // 
             btnPlus.Image = global::Search.Properties.Resources.Plus;
             this.btnPlus.Location = new System.Drawing.Point(55, 96);
-            btnPlus.Name = "btnMinus";
+            btnPlus.Name = "btnPlus";
             btnPlus.Size = new System.Drawing.Size(34, 32);
             btnPlus.TabIndex = 0;
             btnPlus.UseVisualStyleBackColor = true;
