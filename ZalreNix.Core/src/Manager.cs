@@ -1109,7 +1109,7 @@ namespace ZalreNix.Core
 
                 foreach (chkItems _ID in _tblKart.Dia)
                 {
-                    objParamTUVZ(_ID);
+                    objParamDIA(_ID);
                     query = @"INSERT INTO tbl_DIA (NUM, DIA, idSubDIA) VALUES (@NUM, @DIA, @idSubDIA);";
                     ret = DataGateWay.Instance.OleDbExecuteNonQuery(query, objParams);
                 }
@@ -1185,7 +1185,7 @@ namespace ZalreNix.Core
             ret = DataGateWay.Instance.OleDbExecuteNonQuery(query);
             foreach (chkItems _ID in _tblKart.Dia)
             {
-                objParamTUVZ(_ID);
+                objParamDIA(_ID);
                 query = @"INSERT INTO tbl_DIA (NUM, DIA, idSubDIA) VALUES (@NUM, @DIA, @idSubDIA);";
                 ret = DataGateWay.Instance.OleDbExecuteNonQuery(query, objParams);
             }
