@@ -21,7 +21,7 @@ namespace Search
     public class MainForm : Form, ISearch
     {
 
-        #region Private Fileds
+        #region Private Fields
 
         private MenuStrip MainMenu;
         private ToolStripMenuItem mnuTools;
