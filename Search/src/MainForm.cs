@@ -66,7 +66,7 @@ namespace Search
         private Button btnCancel;
         private ProgressBar prgBar;
 
-        #endregion Private Fileds
+        #endregion Private Fields
 
         #region Fields
 
